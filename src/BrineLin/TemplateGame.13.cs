@@ -49,6 +49,28 @@ namespace BrineLin
             TaskScreen,
             CityMapScreen,
             IntroScreen,
+            Playing,
+            Help,
+            PauseMenu,
+            GameMode,
+            SettingMenu,
+
+            GameModeName,
+            OptionsMenu,
+            CreditsMenu,
+            HallofFame,
+            HowToPlay,
+            StartMenu,
+            
+            LoadingScreen,
+            FinishedScreen,
+            FinalScreen,
+            MinigameScreen,
+            GameOverScreen,
+            LosingScreen,
+            WinningScreen,
+            CompletedScreen,
+            MapScreen,
         }
 
 

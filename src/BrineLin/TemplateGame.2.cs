@@ -111,13 +111,13 @@ namespace BrineLin
                                                 // not the update loop.
                                                 loadingContentThread.SetProcessorAffinity(5);
                                                 // Hooks exit so that closing the game while assets
-                                                // are still loading aborts the loader instead of
-                                                // leaving it running.
+                                                // are still loading lets the process end without
+                                                // waiting for the loader.
                                                 Exiting += delegate
                                                 {
                                                     if (loadingContentThread != null)
                                                     {
-                                                        loadingContentThread.Abort();
+                                                        loadingContentThread.IsBackground = true;
                                                     }
                                                 };
                                                 InitializeAssets();

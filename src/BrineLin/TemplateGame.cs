@@ -119,37 +119,6 @@ namespace BrineLin
         VideoPlayer videoPlayer;
         Video myLogoVideo;
 
-        /// <summary>
-        /// Mostly an enum of all the game's "modes"
-        /// </summary>
-        enum GamePlayState
-        {
-            Playing,
-            Menu,
-            Help,
-            PauseMenu,
-            GameMode,
-            SettingMenu,
-
-            GameModeName,
-            OptionsMenu,
-            CreditsMenu,
-            HallofFame,
-            HowToPlay,
-            StartMenu,
-            
-            LoadingScreen,
-            FinishedScreen,
-            SunburnScreen,
-            FinalScreen,
-            MinigameScreen,
-            GameOverScreen,
-            LosingScreen,
-            WinningScreen,
-            CompletedScreen,
-            MapScreen,
-            IntroScreen
-        }
         GamePlayState gameState;
 
         string trailModeMsg;
@@ -274,6 +243,7 @@ namespace BrineLin
         GameTemplateUpdated.CableCarLiftObject cableCarLift;
         GameTemplateUpdated.SunburnObject sidePole;
         GameTemplateUpdated.SunburnObject rope;
+        GameTemplateUpdated.SunburnObject nameBoard;
 
         GameTemplateUpdated.BloodPlane bloodP;
         GameTemplateUpdated.ZombieHeap zombieB;
