@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +35,25 @@ namespace BrineLin.Tests
 
         public GameDriver()
         {
+            // The game keeps its world in static fields: start each game from them as a fresh
+            // process would have them.
+            foreach (Type type in typeof(TemplateGame).Assembly.GetTypes())
+                if ((type.Namespace == "BrineLin" || type.Namespace == "GameTemplateUpdated") && !type.ContainsGenericParameters)
+                {
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                        if (!field.IsLiteral && !field.IsInitOnly)
+                            field.SetValue(null, null);
+                    if (type.TypeInitializer != null)
+                    {
+                        DynamicMethod rerun = new DynamicMethod("rerun", null, Type.EmptyTypes, type.Module, true);
+                        ILGenerator il = rerun.GetILGenerator();
+                        il.Emit(OpCodes.Call, type.TypeInitializer);
+                        il.Emit(OpCodes.Ret);
+                        rerun.Invoke(null, null);
+                    }
+                }
+            // A game disposed before shut the sound system; open it again as a first game does.
+            typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController").GetMethod("EnsureInitialized", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Game = Program.CreateGame();
             platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
             pumpEvents = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -85,6 +108,37 @@ namespace BrineLin.Tests
         public void Axis(int axis, short value)
         {
             SDL_JoystickSetVirtualAxis(pad, axis, value);
+        }
+
+        /// <summary>Holds a key down or lets it go, as SDL's key events do in the platform's key list.</summary>
+        public void Key(Keys key, bool down)
+        {
+            List<Keys> keys = (List<Keys>)platform.GetType().GetField("_keys", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform);
+            if (down)
+                keys.Add(key);
+            else
+                keys.Remove(key);
+        }
+
+        /// <summary>
+        /// From boot to a running level through the menus with the pad: Start, Play Game, the
+        /// mode (Wipeout one below Adventure), A past the cut-scene and the briefing.
+        /// </summary>
+        public void PlayLevel(bool wipeout = false)
+        {
+            StepUntil(() => State == "StartScreen");
+            AttachPad();
+            Press(Start);
+            StepUntil(() => State == "Menu");
+            Press(A);
+            if (wipeout)
+                Press(DPadDown);
+            Press(A);
+            StepUntil(() => State == "Run");
+            Press(A);
+            StepUntil(() => State == "ObjectiveScreen");
+            Press(A);
+            StepUntil(() => State == "Run");
         }
 
         public void Dispose()
