@@ -1630,9 +1630,7 @@ namespace GameTemplateUpdated
                     IsStuckUp = false;
                 }
 
-                // This rule uses TotalNumAliensGenerated rather than totalAliensGenerated to end
-                // the level-start phase.
-                if (SceneEnv.TotalNumAliensGenerated >= 20)
+                if (SceneEnv.totalAliensGenerated >= 20)
                 {
                     SceneEnv.LevelStartZombiesPositionsTaken = true;
                 }
@@ -1738,7 +1736,7 @@ namespace GameTemplateUpdated
                     IsStuckUp = false;
                 }
 
-                if (SceneEnv.TotalNumAliensGenerated >= 20)
+                if (SceneEnv.totalAliensGenerated >= 20)
                 {
                     SceneEnv.LevelStartZombiesPositionsTaken = true;
                 }

@@ -87,6 +87,13 @@ namespace BrineLin.Tests
             Assert.True(condition(), "condition not reached; game state " + State);
         }
 
+        /// <summary>Moves the game's clock on, as if the given seconds had passed since the last frame.</summary>
+        public void Skip(double seconds)
+        {
+            GameTime time = (GameTime)typeof(Game).GetField("_gameTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+            time.TotalGameTime += TimeSpan.FromSeconds(seconds);
+        }
+
         /// <summary>Attaches the virtual pad; the game sees it from the next frames.</summary>
         public void AttachPad()
         {
