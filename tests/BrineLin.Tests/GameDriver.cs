@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +33,10 @@ namespace BrineLin.Tests
 
         public GameDriver()
         {
+            // A disposed game shuts OpenAL down but MonoGame keeps its "initialized" mark: clear it
+            // so this game opens OpenAL again, as a new process would.
+            FieldInfo soundState = typeof(Microsoft.Xna.Framework.Audio.SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
+            soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
             Game = Program.CreateGame();
             platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
             pumpEvents = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -79,6 +85,26 @@ namespace BrineLin.Tests
             Step(2);
             SDL_JoystickSetVirtualButton(pad, button, 0);
             Step(2);
+        }
+
+        /// <summary>Presses and releases a key over two frames each, as SDL's key events fill the platform's key list.</summary>
+        public void Key(Keys key)
+        {
+            List<Keys> keys = (List<Keys>)platform.GetType().GetField("_keys", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform);
+            keys.Add(key);
+            Step(2);
+            keys.Remove(key);
+            Step(2);
+        }
+
+        /// <summary>True once the game has asked to exit.</summary>
+        public bool Exiting
+        {
+            get
+            {
+                return (bool)typeof(Game).GetField("_shouldExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game) ||
+                    (int)platform.GetType().GetField("_isExiting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform) > 0;
+            }
         }
 
         /// <summary>Sets an axis of the virtual pad (0 LeftX, 1 LeftY, 2 RightX, 3 RightY, 4/5 triggers).</summary>
