@@ -111,6 +111,25 @@ namespace BrineLin.Tests
             Step(2);
         }
 
+        /// <summary>Presses and releases a key over two frames each, as SDL's key events fill the platform's key list.</summary>
+        public void Key(Keys key)
+        {
+            Key(key, true);
+            Step(2);
+            Key(key, false);
+            Step(2);
+        }
+
+        /// <summary>True once the game has asked to exit.</summary>
+        public bool Exiting
+        {
+            get
+            {
+                return (bool)typeof(Game).GetField("_shouldExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game) ||
+                    (int)platform.GetType().GetField("_isExiting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(platform) > 0;
+            }
+        }
+
         /// <summary>Sets an axis of the virtual pad (0 LeftX, 1 LeftY, 2 RightX, 3 RightY, 4/5 triggers).</summary>
         public void Axis(int axis, short value)
         {
