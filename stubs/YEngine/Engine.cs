@@ -212,6 +212,10 @@ namespace YEngine
         public static void SetupEngine(GraphicsDeviceManager graphics)
         {
             graphicsManager = graphics;
+            // The game's screens and display are laid out on a 1280 by 720 picture.
+            graphics.PreferredBackBufferWidth = 1280;
+            graphics.PreferredBackBufferHeight = 720;
+            graphics.ApplyChanges();
             GamepadDevice.created.Clear();
             frameNumber = 0;
             levelManager = null;
