@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using GameTemplateUpdated;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,9 +35,31 @@ namespace BrineLin.Tests
 
         public GameDriver()
         {
+            FreshStatics();
             Game = Program.CreateGame();
             platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
             pumpEvents = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        private static Dictionary<FieldInfo, object> freshStatics;
+
+        /// <summary>The game keeps its play state in static fields: puts them back as a new process
+        /// has them (as read before the first game ran), each list, array and object anew.</summary>
+        private static void FreshStatics()
+        {
+            FieldInfo[] fields = new[] { typeof(SceneEnv), typeof(Player), typeof(Alien) }
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+            if (freshStatics == null)
+            {
+                freshStatics = fields.ToDictionary(f => f, f => f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null));
+                return;
+            }
+            foreach (FieldInfo f in fields)
+            {
+                object v = freshStatics[f];
+                f.SetValue(null, v is Array a ? a.Clone() : v == null || v is string || v is Delegate || v.GetType().IsValueType ? v : Activator.CreateInstance(v.GetType()));
+            }
         }
 
         /// <summary>The game's private field of the given name.</summary>
@@ -87,6 +113,36 @@ namespace BrineLin.Tests
             SDL_JoystickSetVirtualAxis(pad, axis, value);
         }
 
+        /// <summary>Holds a key down for two frames, then lets it go for two, as SDL's key events
+        /// would (MonoGame's DesktopGL keyboard reads the platform's list of held keys).</summary>
+        public void Key(Keys key)
+        {
+            List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            keys.Add(key);
+            Step(2);
+            keys.Remove(key);
+            Step(2);
+        }
+
+        /// <summary>From the booted game to a running level through the menus with the pad: Start,
+        /// Play Game, the mode (Wipeout is the second item), A through the cut-scene and briefing.</summary>
+        public void StartLevel(bool wipeout = false)
+        {
+            StepUntil(() => State == "StartScreen");
+            AttachPad();
+            Press(Start);
+            StepUntil(() => State == "Menu");
+            Press(A);
+            if (wipeout)
+                Press(DPadDown);
+            Press(A);
+            StepUntil(() => State == "Run", 1200);
+            Press(A);
+            StepUntil(() => State == "ObjectiveScreen");
+            Press(A);
+            StepUntil(() => State == "Run");
+        }
+
         public void Dispose()
         {
             if (padIndex >= 0)
@@ -95,6 +151,10 @@ namespace BrineLin.Tests
                 pumpEvents.Invoke(platform, null);
             }
             Game.Dispose();
+            // Disposing the game closes OpenAL but leaves MonoGame's sound marked as started, so
+            // the next game of this test run would find no audio: mark it not started.
+            FieldInfo soundState = typeof(Microsoft.Xna.Framework.Audio.SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
+            soundState.SetValue(null, Enum.ToObject(soundState.FieldType, 0));
         }
     }
 }
