@@ -113,13 +113,13 @@ namespace BrineLin.Tests
             SDL_JoystickSetVirtualAxis(pad, axis, value);
         }
 
-        /// <summary>Holds a key down for two frames, then lets it go for two, as SDL's key events
+        /// <summary>Holds a key down for one frame, then lets it go for two, as SDL's key events
         /// would (MonoGame's DesktopGL keyboard reads the platform's list of held keys).</summary>
         public void Key(Keys key)
         {
             List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             keys.Add(key);
-            Step(2);
+            Step();
             keys.Remove(key);
             Step(2);
         }

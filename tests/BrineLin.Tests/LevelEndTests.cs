@@ -88,5 +88,80 @@ namespace BrineLin.Tests
                 Assert.Equal(2, SceneEnv.currentLevel);
             }
         }
+
+        /// <summary>From a running level: sets the level counter, meets the target and goes on with A.</summary>
+        private static void WinLevel(GameDriver driver, int level)
+        {
+            SceneEnv.currentLevel = level;
+            MeetTarget();
+            driver.StepUntil(() => driver.State == "LevelEndScreen");
+            driver.Press(GameDriver.A);
+        }
+
+        [Fact]
+        public void LevelFiveIsWonOnlyOnceItsZombieHeapsAreBurnt()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.StartLevel();
+                    WinLevel(driver, 4);
+                    driver.StepUntil(() => driver.State == "ObjectiveScreen");
+                    driver.Press(GameDriver.A);
+                    driver.StepUntil(() => driver.State == "Run");
+                    Assert.Equal(5, SceneEnv.currentLevel);
+                    SceneEnv.NoofAliensShot = 1000;
+                    driver.Step(120);
+                    Assert.Equal("Run", driver.State);
+                    foreach (ZombieHeap heap in SceneEnv.lstZombieBodies)
+                        heap.CanBurnZombieHeap = heap.sceneObject.Visibility != SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
+                    driver.StepUntil(() => driver.State == "LevelEndScreen", 900);
+                    Assert.Equal("Ready for More?", driver.Field("levelEndScreenText"));
+                }
+            });
+        }
+
+        [Fact]
+        public void InTheTrialGoingPastAdventureLevelThreeReturnsToTheStartScreen()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                driver.StartLevel();
+                WinLevel(driver, 3);
+                driver.StepUntil(() => driver.State == "StartScreen");
+                LevelManager levelManager = (LevelManager)driver.Field("levelManager");
+                Assert.Same(levelManager.MenuSystem.MenuScreens[10], levelManager.MenuSystem.ActiveScreen);
+                Assert.Equal(0, SceneEnv.currentLevel);
+                driver.Press(GameDriver.Start);
+                driver.StepUntil(() => driver.State == "Menu");
+            }
+        }
+
+        [Theory]
+        [InlineData(false, 16)]
+        [InlineData(true, 25)]
+        public void FinishingTheLastLevelReturnsToTheTitleThenTheHallOfFame(bool wipeout, int lastLevel)
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.StartLevel(wipeout);
+                    SceneEnv.currentLevel = lastLevel;
+                    MeetTarget();
+                    driver.StepUntil(() => driver.State == "LevelEndScreen");
+                    Assert.Equal("Congratulations!!!", driver.Field("levelEndScreenText"));
+                    driver.Press(GameDriver.A);
+                    driver.StepUntil(() => driver.State == "StartScreen");
+                    LevelManager levelManager = (LevelManager)driver.Field("levelManager");
+                    Assert.Same(levelManager.MenuSystem.MenuScreens[10], levelManager.MenuSystem.ActiveScreen);
+                    Assert.Equal(0, SceneEnv.Score);
+                    driver.Press(GameDriver.Start);
+                    driver.StepUntil(() => driver.State == "Menu");
+                    Assert.Same(levelManager.MenuSystem.MenuScreens[13], levelManager.MenuSystem.ActiveScreen);
+                }
+            });
+        }
     }
 }
