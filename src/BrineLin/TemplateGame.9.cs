@@ -518,8 +518,10 @@ namespace BrineLin
         /// </summary>
         public void EndPause()
         {
-            // Resumes the music that BeginPause paused. Every resume path is expected to go
+            // Resumes the music that BeginPause paused, and the sound effects and vibration that
+            // were paused while Engine.IsPaused was set. Every resume path is expected to go
             // through here so the flags and the audio stay in step.
+            ResumeSound_Vibration();
             MediaPlayer.Resume();
             pausedForGuide = false;
             Engine.IsPaused = false;

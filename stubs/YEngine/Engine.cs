@@ -30,8 +30,8 @@ namespace YEngine
         StartScreen,
         /// <summary>The level is shown: the 3D scene is drawn only in this state.</summary>
         RegularGamePlay,
-        /// <summary>Play in which a lost controller pauses the game.</summary>
-        Playing
+        /// <summary>Play in which a lost controller pauses the game: the same state as RegularGamePlay.</summary>
+        Playing = RegularGamePlay
     }
 
     /// <summary>

@@ -143,6 +143,22 @@ namespace BrineLin.Tests
             StepUntil(() => State == "Run");
         }
 
+        /// <summary>Unplugs the virtual pad (true) or plugs it back in (false).</summary>
+        public void Unplug(bool unplug)
+        {
+            if (unplug)
+            {
+                SDL_JoystickDetachVirtual(padIndex);
+                padIndex = -1;
+            }
+            else
+            {
+                padIndex = SDL_JoystickAttachVirtual(1, 6, 15, 0);
+                pad = SDL_JoystickOpen(padIndex);
+            }
+            Step(2);
+        }
+
         public void Dispose()
         {
             if (padIndex >= 0)
