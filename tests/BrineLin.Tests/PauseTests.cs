@@ -1,4 +1,6 @@
 using GameTemplateUpdated;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 using YEngine;
 
@@ -78,6 +80,39 @@ namespace BrineLin.Tests
                 zombie.body.AnimationSceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
                 driver.Step(5);
                 Assert.True(Engine.GamePadDevice.leftMotor <= 0);
+            }
+        }
+
+        [Fact]
+        public void TheMusicPlaysInTheMenuAndTheSettingsTurnMusicAndEffectsOff()
+        {
+            try
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.StepUntil(() => driver.State == "StartScreen");
+                    driver.AttachPad();
+                    driver.Press(GameDriver.Start);
+                    driver.StepUntil(() => driver.State == "Menu");
+                    driver.Step(2);
+                    Assert.Equal(MediaState.Playing, MediaPlayer.State);
+                    driver.Press(GameDriver.DPadDown);
+                    driver.Press(GameDriver.A);
+                    driver.Press(GameDriver.DPadDown);
+                    driver.Press(GameDriver.DPadDown);
+                    driver.Press(GameDriver.A);
+                    driver.Press(GameDriver.A);
+                    Assert.True(MediaPlayer.IsMuted);
+                    driver.Press(GameDriver.DPadDown);
+                    driver.Press(GameDriver.DPadDown);
+                    driver.Press(GameDriver.A);
+                    Assert.Equal(0f, SoundEffect.MasterVolume);
+                }
+            }
+            finally
+            {
+                MediaPlayer.IsMuted = false;
+                SoundEffect.MasterVolume = 1f;
             }
         }
     }
