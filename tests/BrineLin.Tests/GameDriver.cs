@@ -55,6 +55,9 @@ namespace BrineLin.Tests
             // A game disposed before shut the sound system; open it again as a first game does.
             typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController").GetMethod("EnsureInitialized", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Game = Program.CreateGame();
+            // One update of 1/60 s a step: a slow step must not make the fixed time step catch up
+            // with several.
+            Game.MaxElapsedTime = Game.TargetElapsedTime;
             platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
             pumpEvents = platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance);
         }
@@ -160,11 +163,27 @@ namespace BrineLin.Tests
             if (wipeout)
                 Press(DPadDown);
             Press(A);
-            StepUntil(() => State == "Run");
+            StepUntil(() => State == "Run", 1200);
             Press(A);
             StepUntil(() => State == "ObjectiveScreen");
             Press(A);
             StepUntil(() => State == "Run");
+        }
+
+        /// <summary>Unplugs the virtual pad (true) or plugs it back in (false).</summary>
+        public void Unplug(bool unplug)
+        {
+            if (unplug)
+            {
+                SDL_JoystickDetachVirtual(padIndex);
+                padIndex = -1;
+            }
+            else
+            {
+                padIndex = SDL_JoystickAttachVirtual(1, 6, 15, 0);
+                pad = SDL_JoystickOpen(padIndex);
+            }
+            Step(2);
         }
 
         public void Dispose()
