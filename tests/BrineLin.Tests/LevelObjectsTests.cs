@@ -1,0 +1,187 @@
+using System;
+using GameTemplateUpdated;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using SynapseGaming.LightingSystem.Core;
+using Xunit;
+
+namespace BrineLin.Tests
+{
+    /// <summary>
+    /// What a level holds besides the zombies in the open: the civilian, zombies hidden in houses,
+    /// snowmen and chimneys, the torch battery, the zombie heaps and Wipeout's barrels. Later
+    /// levels are reached as the player does, by winning the one before.
+    /// </summary>
+    public class LevelObjectsTests
+    {
+        /// <summary>Wins the running level as the given level's predecessor and starts the given level.</summary>
+        private static void GoOnTo(GameDriver driver, int level)
+        {
+            SceneEnv.currentLevel = level - 1;
+            SceneEnv.NoofAliensShot = SceneEnv.totalAlientobeShot;
+            SceneEnv.GotTorchLight = true;
+            driver.StepUntil(() => driver.State == "LevelEndScreen");
+            driver.Press(GameDriver.A);
+            if (SceneEnv.gameTheme == GameTheme.Adventure)
+            {
+                driver.StepUntil(() => driver.State == "ObjectiveScreen");
+                driver.Press(GameDriver.A);
+            }
+            driver.StepUntil(() => driver.State == "Run");
+            driver.Step(3);
+            Assert.Equal(level, SceneEnv.currentLevel);
+        }
+
+        /// <summary>Runs a paid game (Guide.SimulateTrialMode false) and restores the trial after.</summary>
+        private static void Paid(Action test)
+        {
+            Guide.SimulateTrialMode = false;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Guide.SimulateTrialMode = true;
+            }
+        }
+
+        [Fact]
+        public void AZombieAtTheCivilianWearsDownTheCivilianBarOnTheHud()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                driver.PlayLevel();
+                Alien zombie = SceneEnv.lstAliens.Find(a => a.state == AlienState.Walk);
+                zombie.IsTargettingTheCivilian = true;
+                zombie.targetPosition = SceneEnv.Man1.body.Position;
+                zombie.body.position = SceneEnv.Man1.body.Position + new Vector3(1, 0, 0);
+                driver.StepUntil(() => zombie.state == AlienState.Attack, 5);
+                driver.Step(50);
+                Assert.True(SceneEnv.IsManGettingAttacked);
+                Assert.InRange(SceneEnv.Man1.Health, 97, 98);
+                Assert.Equal(77, SceneEnv.healthRect.Height);
+            }
+        }
+
+        [Fact]
+        public void WalkingUpToAHouseAndASnowmanLuresTheirHiddenZombiesOut()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel();
+                    GoOnTo(driver, 4);
+                    Player player = (Player)driver.Field("player");
+                    Alien inHouse = SceneEnv.lstAliens.Find(a => a.IsHidingInsideTheHouse);
+                    Alien inSnowman = SceneEnv.lstAliens.Find(a => a.IsHidingInsideSnowMan);
+                    SnowManSample snowman = SceneEnv.lstSnowMans[inSnowman.HousePositionNumber];
+                    Vector3 house = inHouse.body.position;
+                    driver.Step(10);
+                    Assert.Equal(house, inHouse.body.position);
+                    player.currentGun.body.Position = house + new Vector3(0, 0, 39);
+                    driver.Step(3);
+                    Assert.True(inHouse.IsFreedUp);
+                    Assert.NotEqual(house, inHouse.body.position);
+                    player.currentGun.body.Position = snowman.body.Position + new Vector3(39, 0, 0);
+                    driver.Step(3);
+                    Assert.Equal(ObjectVisibility.None, snowman.sceneObject.Visibility);
+                    Assert.True(inSnowman.IsFreedUp);
+                    Assert.False(SceneEnv.lstAliens.Exists(a => a.IsHidingInsideSnowMan));
+                }
+            });
+        }
+
+        [Fact]
+        public void AChimneyZombieJumpsDownAfterItsHidingTimeAndWalks()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel();
+                    GoOnTo(driver, 4);
+                    Alien inChimney = SceneEnv.lstAliens.Find(a => a.state == AlienState.Hide);
+                    driver.Step(10);
+                    Assert.Equal(AlienState.Hide, inChimney.state);
+                    driver.Skip(inChimney.randomJumpTimeFactor);
+                    driver.Step();
+                    Assert.Equal(AlienState.Jump, inChimney.state);
+                    driver.StepUntil(() => inChimney.state == AlienState.Walk, 300);
+                    Assert.True(inChimney.IsFreedUp);
+                    Assert.InRange(inChimney.body.position.Y, 0, 2);
+                }
+            });
+        }
+
+        [Fact]
+        public void BSwapsALowTorchBatteryForASpare()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                driver.PlayLevel();
+                GoOnTo(driver, 2);
+                SceneEnv.NoOfBatteriesPresent = 1;
+                SceneEnv.BatteryHealth = 50;
+                driver.Press(GameDriver.B);
+                Assert.Equal(100, SceneEnv.BatteryHealth);
+                Assert.Equal(0, SceneEnv.NoOfBatteriesPresent);
+                Assert.Equal("Battery Replaced", SceneEnv.messageString);
+            }
+        }
+
+        [Fact]
+        public void AFirebombOnAZombieHeapSetsItAlightAndItSinks()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel();
+                    GoOnTo(driver, 5);
+                    ZombieHeap heap = SceneEnv.lstZombieBodies.Find(h => h.sceneObject.Visibility != ObjectVisibility.None);
+                    SceneEnv.NoGrenadesLeft = 1;
+                    driver.Axis(4, 32767);
+                    driver.Step(2);
+                    driver.Axis(4, 0);
+                    Grenade bomb = Player.lstgrenade.Find(g => g.state == BulletModelState.Moving);
+                    while (bomb.state == BulletModelState.Moving)
+                    {
+                        heap.body.Position = new Vector3(bomb.body.Position.X, 0, bomb.body.Position.Z);
+                        driver.Step();
+                    }
+                    driver.Step(70);
+                    Assert.True(heap.IsZombieHeapBurnt);
+                    Assert.NotEqual(ObjectVisibility.None, heap.fireCircle.sceneObject.Visibility);
+                    Assert.True(heap.body.Position.Y < -1);
+                }
+            });
+        }
+
+        [Fact]
+        public void WalkingIntoABarrelBreaksItIntoAnAcidCircleThatHoldsZombies()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel(wipeout: true);
+                    GoOnTo(driver, 4);
+                    Player player = (Player)driver.Field("player");
+                    BloodBox barrel = SceneEnv.lstBloodBoxes.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                    Alien zombie = SceneEnv.lstAliens.Find(a => a.state == AlienState.Walk);
+                    player.currentGun.body.Position = barrel.body.Position + new Vector3(4, 0, 0);
+                    driver.Step();
+                    Assert.Equal(ObjectVisibility.None, barrel.sceneObject.Visibility);
+                    Assert.NotEqual(ObjectVisibility.None, barrel.bloodCircle.sceneObject.Visibility);
+                    zombie.body.position = barrel.bloodCircle.body.Position + new Vector3(9, 0, 0);
+                    Vector3 stuck = zombie.body.position;
+                    driver.Step(10);
+                    Assert.True(zombie.IsStuckUp);
+                    Assert.Equal(stuck, zombie.body.position);
+                }
+            });
+        }
+    }
+}
