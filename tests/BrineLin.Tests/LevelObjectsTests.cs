@@ -78,8 +78,10 @@ namespace BrineLin.Tests
                     Alien inSnowman = SceneEnv.lstAliens.Find(a => a.IsHidingInsideSnowMan);
                     SnowManSample snowman = SceneEnv.lstSnowMans[inSnowman.HousePositionNumber];
                     Vector3 house = inHouse.body.position;
+                    player.currentGun.body.Position = house + new Vector3(0, 0, 41);
                     driver.Step(10);
                     Assert.Equal(house, inHouse.body.position);
+                    Assert.True(inHouse.IsHidingInsideTheHouse);
                     player.currentGun.body.Position = house + new Vector3(0, 0, 39);
                     driver.Step(3);
                     Assert.True(inHouse.IsFreedUp);
@@ -132,6 +134,31 @@ namespace BrineLin.Tests
         }
 
         [Fact]
+        public void TheTorchBatteryDrainsFiveEveryFiveSecondsAndWithNoSpareLeftDies()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                driver.PlayLevel();
+                GoOnTo(driver, 2);
+                Assert.Equal(100, SceneEnv.BatteryHealth);
+                Assert.Equal(0, SceneEnv.NoOfBatteriesPresent);
+                driver.Skip(5);
+                driver.Step(2);
+                Assert.Equal(95, SceneEnv.BatteryHealth);
+                SceneEnv.NoOfBatteriesPresent = 1;
+                driver.Press(GameDriver.B);
+                Assert.Equal(95, SceneEnv.BatteryHealth);
+                SceneEnv.NoOfBatteriesPresent = 0;
+                SceneEnv.BatteryHealth = 5;
+                driver.Skip(5);
+                driver.Step(2);
+                Assert.Equal(0, SceneEnv.BatteryHealth);
+                Assert.Equal("Torch Battery Died", SceneEnv.messageString);
+                Assert.Equal(0, SceneEnv.spotLightOfHero.Intensity);
+            }
+        }
+
+        [Fact]
         public void AFirebombOnAZombieHeapSetsItAlightAndItSinks()
         {
             Paid(() =>
@@ -160,6 +187,40 @@ namespace BrineLin.Tests
         }
 
         [Fact]
+        public void AnUnburntHeapWakesFiveZombiesOnceTheTargetIsMetAndAFirebombBoxComesWhenTheBombsRunOut()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel();
+                    GoOnTo(driver, 5);
+                    Player player = (Player)driver.Field("player");
+                    ZombieHeap heap = SceneEnv.lstZombieBodies.Find(h => h.sceneObject.Visibility != ObjectVisibility.None);
+                    int target = SceneEnv.totalAlientobeShot;
+                    SceneEnv.NoofAliensShot = target;
+                    Alien free = SceneEnv.lstAliens.Find(a => a.state == AlienState.Walk);
+                    free.state = AlienState.None;
+                    player.currentGun.body.Position = heap.body.Position + new Vector3(59, 0, 0);
+                    driver.Step(3);
+                    Assert.Equal(target + 5, SceneEnv.totalAlientobeShot);
+                    Assert.Equal(AlienState.Walk, free.state);
+                    Assert.InRange(Vector3.Distance(free.body.position, heap.body.Position), 0, 2);
+                    SceneEnv.NoGrenadesLeft = 0;
+                    Player.MoneyLeft = 2500;
+                    driver.Step();
+                    driver.Skip(30);
+                    driver.Step(2);
+                    Assert.True(SceneEnv.FirstGrenadeBox.IsAlive);
+                    player.currentGun.body.Position = SceneEnv.FirstGrenadeBox.body.Position;
+                    driver.Step(2);
+                    Assert.Equal(5, SceneEnv.NoGrenadesLeft);
+                    Assert.Equal(1500, Player.MoneyLeft);
+                }
+            });
+        }
+
+        [Fact]
         public void WalkingIntoABarrelBreaksItIntoAnAcidCircleThatHoldsZombies()
         {
             Paid(() =>
@@ -180,6 +241,38 @@ namespace BrineLin.Tests
                     driver.Step(10);
                     Assert.True(zombie.IsStuckUp);
                     Assert.Equal(stuck, zombie.body.position);
+                }
+            });
+        }
+
+        [Fact]
+        public void AShotBreaksABarrelTooAndItsCircleDriesUpAfterFifteenSeconds()
+        {
+            Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel(wipeout: true);
+                    Assert.DoesNotContain(SceneEnv.lstBloodBoxes, b => b.sceneObject.Visibility != ObjectVisibility.None);
+                    GoOnTo(driver, 4);
+                    Player player = (Player)driver.Field("player");
+                    BloodBox barrel = SceneEnv.lstBloodBoxes.Find(b => b.sceneObject.Visibility != ObjectVisibility.None);
+                    driver.Axis(5, 32767);
+                    driver.StepUntil(() => player.currentGun.lstbullet.Exists(b => b.isActive), 3);
+                    driver.Axis(5, 0);
+                    Bullet bullet = player.currentGun.lstbullet.Find(b => b.isActive);
+                    barrel.body.Position = bullet.body.Position + bullet.bulletRay.Direction * player.currentGun.bulletSpeed;
+                    driver.Step();
+                    Assert.Equal(ObjectVisibility.None, barrel.sceneObject.Visibility);
+                    Assert.NotEqual(ObjectVisibility.None, barrel.bloodCircle.sceneObject.Visibility);
+                    Alien zombie = SceneEnv.lstAliens.Find(a => a.state == AlienState.Walk);
+                    zombie.body.position = barrel.bloodCircle.body.Position + new Vector3(9, 0, 0);
+                    driver.Step(2);
+                    Assert.True(zombie.IsStuckUp);
+                    driver.Skip(15);
+                    driver.Step(2);
+                    Assert.Equal(ObjectVisibility.None, barrel.bloodCircle.sceneObject.Visibility);
+                    Assert.False(zombie.IsStuckUp);
                 }
             });
         }
