@@ -14,8 +14,11 @@ namespace BrineLin.Tests
     /// </summary>
     public class LevelObjectsTests
     {
-        /// <summary>Wins the running level as the given level's predecessor and starts the given level.</summary>
-        private static void GoOnTo(GameDriver driver, int level)
+        /// <summary>
+        /// Wins the running level as the given level's predecessor and starts the given level;
+        /// what is to be changed before its zombies come out is done at its first frame of play.
+        /// </summary>
+        private static void GoOnTo(GameDriver driver, int level, Action beforeZombies = null)
         {
             SceneEnv.currentLevel = level - 1;
             SceneEnv.NoofAliensShot = SceneEnv.totalAlientobeShot;
@@ -28,8 +31,10 @@ namespace BrineLin.Tests
                 driver.Press(GameDriver.A);
             }
             driver.StepUntil(() => driver.State == "Run");
-            driver.Step(3);
             Assert.Equal(level, SceneEnv.currentLevel);
+            if (beforeZombies != null)
+                beforeZombies();
+            driver.Step(3);
         }
 
         /// <summary>Runs a paid game (Guide.SimulateTrialMode false) and restores the trial after.</summary>
@@ -65,32 +70,46 @@ namespace BrineLin.Tests
         }
 
         [Fact]
-        public void WalkingUpToAHouseAndASnowmanLuresTheirHiddenZombiesOut()
+        public void WalkingUpToASnowmanBurstsItAndLetsTheZombieHidingInItOut()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                driver.PlayLevel();
+                GoOnTo(driver, 3);
+                Player player = (Player)driver.Field("player");
+                Alien hidden = SceneEnv.lstAliens.Find(a => a.IsHidingInsideSnowMan);
+                SnowManSample snowman = SceneEnv.lstSnowMans.Find(m => m.body.Position == hidden.body.position);
+                Vector3 start = hidden.body.position;
+                player.currentGun.body.Position = start + new Vector3(39, 0, 0);
+                driver.Step(3);
+                Assert.Equal(ObjectVisibility.None, snowman.sceneObject.Visibility);
+                Assert.True(hidden.IsFreedUp);
+                Assert.False(hidden.IsHidingInsideSnowMan);
+                Assert.NotEqual(start, hidden.body.position);
+            }
+        }
+
+        [Fact]
+        public void AZombieHidingInAHouseStaysInOutOfReachAndComesOutWithinForty()
         {
             Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
                     driver.PlayLevel();
-                    GoOnTo(driver, 4);
+                    // With the level's one snowman gone, every hiding place taken is the house.
+                    GoOnTo(driver, 4, () => SceneEnv.lstSnowMans.ForEach(m => m.sceneObject.Visibility = ObjectVisibility.None));
                     Player player = (Player)driver.Field("player");
-                    Alien inHouse = SceneEnv.lstAliens.Find(a => a.IsHidingInsideTheHouse);
-                    Alien inSnowman = SceneEnv.lstAliens.Find(a => a.IsHidingInsideSnowMan);
-                    SnowManSample snowman = SceneEnv.lstSnowMans[inSnowman.HousePositionNumber];
-                    Vector3 house = inHouse.body.position;
+                    Alien hidden = SceneEnv.lstAliens.Find(a => a.IsHidingInsideTheHouse);
+                    Vector3 house = hidden.body.position;
                     player.currentGun.body.Position = house + new Vector3(0, 0, 41);
                     driver.Step(10);
-                    Assert.Equal(house, inHouse.body.position);
-                    Assert.True(inHouse.IsHidingInsideTheHouse);
+                    Assert.Equal(house, hidden.body.position);
+                    Assert.True(hidden.IsHidingInsideTheHouse);
                     player.currentGun.body.Position = house + new Vector3(0, 0, 39);
                     driver.Step(3);
-                    Assert.True(inHouse.IsFreedUp);
-                    Assert.NotEqual(house, inHouse.body.position);
-                    player.currentGun.body.Position = snowman.body.Position + new Vector3(39, 0, 0);
-                    driver.Step(3);
-                    Assert.Equal(ObjectVisibility.None, snowman.sceneObject.Visibility);
-                    Assert.True(inSnowman.IsFreedUp);
-                    Assert.False(SceneEnv.lstAliens.Exists(a => a.IsHidingInsideSnowMan));
+                    Assert.True(hidden.IsFreedUp);
+                    Assert.NotEqual(house, hidden.body.position);
                 }
             });
         }
