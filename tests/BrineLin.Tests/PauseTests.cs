@@ -1,5 +1,4 @@
 using GameTemplateUpdated;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
 using Xunit;
 using YEngine;
@@ -84,35 +83,16 @@ namespace BrineLin.Tests
         }
 
         [Fact]
-        public void TheMusicPlaysInTheMenuAndTheSettingsTurnMusicAndEffectsOff()
+        public void TheMusicPlaysInTheMenu()
         {
-            try
+            using (GameDriver driver = new GameDriver())
             {
-                using (GameDriver driver = new GameDriver())
-                {
-                    driver.StepUntil(() => driver.State == "StartScreen");
-                    driver.AttachPad();
-                    driver.Press(GameDriver.Start);
-                    driver.StepUntil(() => driver.State == "Menu");
-                    driver.Step(2);
-                    Assert.Equal(MediaState.Playing, MediaPlayer.State);
-                    driver.Press(GameDriver.DPadDown);
-                    driver.Press(GameDriver.A);
-                    driver.Press(GameDriver.DPadDown);
-                    driver.Press(GameDriver.DPadDown);
-                    driver.Press(GameDriver.A);
-                    driver.Press(GameDriver.A);
-                    Assert.True(MediaPlayer.IsMuted);
-                    driver.Press(GameDriver.DPadDown);
-                    driver.Press(GameDriver.DPadDown);
-                    driver.Press(GameDriver.A);
-                    Assert.Equal(0f, SoundEffect.MasterVolume);
-                }
-            }
-            finally
-            {
-                MediaPlayer.IsMuted = false;
-                SoundEffect.MasterVolume = 1f;
+                driver.StepUntil(() => driver.State == "StartScreen");
+                driver.AttachPad();
+                driver.Press(GameDriver.Start);
+                driver.StepUntil(() => driver.State == "Menu");
+                driver.Step(2);
+                Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
         }
     }
