@@ -1,3 +1,4 @@
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 using YEngine;
 
@@ -5,7 +6,7 @@ namespace BrineLin.Tests
 {
     /// <summary>
     /// The game as the program starts it: splash and logo, the start screen, then Start on the pad
-    /// takes it through the storage step to the main menu.
+    /// takes it through the storage step to the main menu, where the music plays.
     /// </summary>
     public class BootTests
     {
@@ -21,6 +22,8 @@ namespace BrineLin.Tests
                 LevelManager levelManager = (LevelManager)driver.Field("levelManager");
                 Assert.Same(levelManager.MenuSystem.MenuScreens[0], levelManager.MenuSystem.ActiveScreen);
                 Assert.Equal(DecisionState.Yes, LevelManager.decisionState);
+                driver.Step(2);
+                Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
         }
     }

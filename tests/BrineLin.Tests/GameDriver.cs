@@ -149,16 +149,36 @@ namespace BrineLin.Tests
                 keys.Remove(key);
         }
 
+        /// <summary>From boot to the main menu: the start screen, then Start on the pad.</summary>
+        public void ToMainMenu()
+        {
+            StepUntil(() => State == "StartScreen");
+            AttachPad();
+            Press(Start);
+            StepUntil(() => State == "Menu");
+        }
+
+        /// <summary>Runs a test as a paid game (Guide.SimulateTrialMode false), then restores the trial.</summary>
+        public static void Paid(Action test)
+        {
+            Microsoft.Xna.Framework.GamerServices.Guide.SimulateTrialMode = false;
+            try
+            {
+                test();
+            }
+            finally
+            {
+                Microsoft.Xna.Framework.GamerServices.Guide.SimulateTrialMode = true;
+            }
+        }
+
         /// <summary>
         /// From boot to a running level through the menus with the pad: Start, Play Game, the
         /// mode (Wipeout one below Adventure), A past the cut-scene and the briefing.
         /// </summary>
         public void PlayLevel(bool wipeout = false)
         {
-            StepUntil(() => State == "StartScreen");
-            AttachPad();
-            Press(Start);
-            StepUntil(() => State == "Menu");
+            ToMainMenu();
             Press(A);
             if (wipeout)
                 Press(DPadDown);

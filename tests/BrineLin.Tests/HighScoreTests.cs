@@ -47,7 +47,7 @@ namespace BrineLin.Tests
         [Fact]
         public void APaidGameSavesTheWonLevelsOnExitAndTheHallOfFameShowsThemNextStart()
         {
-            InTempStorage(folder => LevelEndTests.Paid(() =>
+            InTempStorage(folder => GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {

@@ -1,6 +1,5 @@
 using System;
 using GameTemplateUpdated;
-using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 using YEngine;
 
@@ -18,20 +17,6 @@ namespace BrineLin.Tests
         {
             SceneEnv.NoofAliensShot = SceneEnv.totalAlientobeShot;
             SceneEnv.GotTorchLight = true;
-        }
-
-        /// <summary>Runs a paid game (Guide.SimulateTrialMode false) and restores the trial after.</summary>
-        internal static void Paid(Action test)
-        {
-            Guide.SimulateTrialMode = false;
-            try
-            {
-                test();
-            }
-            finally
-            {
-                Guide.SimulateTrialMode = true;
-            }
         }
 
         [Fact]
@@ -101,7 +86,7 @@ namespace BrineLin.Tests
         [Fact]
         public void LevelFiveIsWonOnlyOnceItsZombieHeapsAreBurnt()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -144,7 +129,7 @@ namespace BrineLin.Tests
         [InlineData(true, 25)]
         public void FinishingTheLastLevelReturnsToTheTitleThenTheHallOfFame(bool wipeout, int lastLevel)
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {

@@ -1,7 +1,6 @@
 using System;
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using SynapseGaming.LightingSystem.Core;
 using Xunit;
 
@@ -35,20 +34,6 @@ namespace BrineLin.Tests
             if (beforeZombies != null)
                 beforeZombies();
             driver.Step(3);
-        }
-
-        /// <summary>Runs a paid game (Guide.SimulateTrialMode false) and restores the trial after.</summary>
-        private static void Paid(Action test)
-        {
-            Guide.SimulateTrialMode = false;
-            try
-            {
-                test();
-            }
-            finally
-            {
-                Guide.SimulateTrialMode = true;
-            }
         }
 
         [Fact]
@@ -92,7 +77,7 @@ namespace BrineLin.Tests
         [Fact]
         public void AZombieHidingInAHouseStaysInOutOfReachAndComesOutWithinForty()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -117,7 +102,7 @@ namespace BrineLin.Tests
         [Fact]
         public void AChimneyZombieJumpsDownAfterItsHidingTimeAndWalks()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -180,7 +165,7 @@ namespace BrineLin.Tests
         [Fact]
         public void AFirebombOnAZombieHeapSetsItAlightAndItSinks()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -208,7 +193,7 @@ namespace BrineLin.Tests
         [Fact]
         public void AnUnburntHeapWakesFiveZombiesOnceTheTargetIsMetAndAFirebombBoxComesWhenTheBombsRunOut()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -242,7 +227,7 @@ namespace BrineLin.Tests
         [Fact]
         public void WalkingIntoABarrelBreaksItIntoAnAcidCircleThatHoldsZombies()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -267,7 +252,7 @@ namespace BrineLin.Tests
         [Fact]
         public void AShotBreaksABarrelTooAndItsCircleDriesUpAfterFifteenSeconds()
         {
-            Paid(() =>
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {

@@ -35,10 +35,7 @@ namespace BrineLin.Tests
         private static GameDriver AtMainMenu()
         {
             GameDriver driver = new GameDriver();
-            driver.StepUntil(() => driver.State == "StartScreen");
-            driver.AttachPad();
-            driver.Press(GameDriver.Start);
-            driver.StepUntil(() => driver.State == "Menu");
+            driver.ToMainMenu();
             Assert.Same(Screen(driver, 0), Active(driver));
             return driver;
         }
@@ -235,8 +232,7 @@ namespace BrineLin.Tests
         [Fact]
         public void BoughtGameHasNoUnlockItemAndWipeoutStartsAtLevelOne()
         {
-            Guide.SimulateTrialMode = false;
-            try
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = AtMainMenu())
                 {
@@ -247,11 +243,7 @@ namespace BrineLin.Tests
                     driver.StepUntil(() => SceneEnv.currentLevel == 1 && driver.State != "Menu");
                     Assert.Equal(GameTheme.Wipeout, SceneEnv.gameTheme);
                 }
-            }
-            finally
-            {
-                Guide.SimulateTrialMode = true;
-            }
+            });
         }
 
         [Fact]

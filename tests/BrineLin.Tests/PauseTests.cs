@@ -1,5 +1,4 @@
 using GameTemplateUpdated;
-using Microsoft.Xna.Framework.Media;
 using Xunit;
 using YEngine;
 
@@ -79,20 +78,6 @@ namespace BrineLin.Tests
                 zombie.body.AnimationSceneObject.Visibility = SynapseGaming.LightingSystem.Core.ObjectVisibility.None;
                 driver.Step(5);
                 Assert.True(Engine.GamePadDevice.leftMotor <= 0);
-            }
-        }
-
-        [Fact]
-        public void TheMusicPlaysInTheMenu()
-        {
-            using (GameDriver driver = new GameDriver())
-            {
-                driver.StepUntil(() => driver.State == "StartScreen");
-                driver.AttachPad();
-                driver.Press(GameDriver.Start);
-                driver.StepUntil(() => driver.State == "Menu");
-                driver.Step(2);
-                Assert.Equal(MediaState.Playing, MediaPlayer.State);
             }
         }
     }

@@ -1,6 +1,5 @@
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -114,8 +113,7 @@ namespace BrineLin.Tests
         [Fact]
         public void LeftShoulderOpensTheCityMapInWipeoutAndAgainGoesBackToPlay()
         {
-            Guide.SimulateTrialMode = false;
-            try
+            GameDriver.Paid(() =>
             {
                 using (GameDriver driver = new GameDriver())
                 {
@@ -125,11 +123,7 @@ namespace BrineLin.Tests
                     driver.Press(GameDriver.LeftShoulder);
                     Assert.Equal("Run", driver.State);
                 }
-            }
-            finally
-            {
-                Guide.SimulateTrialMode = true;
-            }
+            });
         }
     }
 }

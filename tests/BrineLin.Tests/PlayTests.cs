@@ -1,6 +1,5 @@
 using GameTemplateUpdated;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -16,10 +15,7 @@ namespace BrineLin.Tests
         {
             using (GameDriver driver = new GameDriver())
             {
-                driver.StepUntil(() => driver.State == "StartScreen");
-                driver.AttachPad();
-                driver.Press(GameDriver.Start);
-                driver.StepUntil(() => driver.State == "Menu");
+                driver.ToMainMenu();
                 driver.Press(GameDriver.A);
                 driver.Press(GameDriver.A);
                 driver.StepUntil(() => driver.State == "Run");
@@ -35,25 +31,6 @@ namespace BrineLin.Tests
             }
         }
 
-        [Fact]
-        public void WipeoutOnceBoughtStartsFromItsMenuItem()
-        {
-            Guide.SimulateTrialMode = false;
-            try
-            {
-                using (GameDriver driver = new GameDriver())
-                {
-                    driver.PlayLevel(wipeout: true);
-                    Assert.Equal(GameTheme.Wipeout, SceneEnv.gameTheme);
-                    Assert.Equal(1, SceneEnv.currentLevel);
-                }
-            }
-            finally
-            {
-                Guide.SimulateTrialMode = true;
-            }
-        }
-    
         [Fact]
         public void ZombiesComeOutWalkToThePlayerAndHurtHim()
         {
