@@ -27,7 +27,8 @@ namespace BrineLin.Tests
             driver.Press(GameDriver.A);
         }
 
-        private static void InTempStorage(Action<string> test)
+        /// <summary>Runs a test with the game's storage in a new temporary folder, removed after.</summary>
+        internal static void InTempStorage(Action<string> test)
         {
             string saved = LevelManager.StorageFolder;
             string folder = Path.Combine(Path.GetTempPath(), "BrineLinTest" + Guid.NewGuid().ToString("N"));

@@ -175,9 +175,7 @@ namespace BrineLin.Tests
         [Fact]
         public void HallOfFameShowsTheSavedTableBestFirst()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "brinelin-hof-" + Guid.NewGuid().ToString("N"));
-            string before = LevelManager.StorageFolder;
-            try
+            HighScoreTests.InTempStorage(folder =>
             {
                 Directory.CreateDirectory(folder);
                 HighScoreData saved = new HighScoreData();
@@ -187,7 +185,6 @@ namespace BrineLin.Tests
                 {
                     new XmlSerializer(typeof(HighScoreData)).Serialize(stream, saved);
                 }
-                LevelManager.StorageFolder = folder;
 
                 using (GameDriver driver = AtMainMenu())
                 {
@@ -201,12 +198,7 @@ namespace BrineLin.Tests
                     driver.Press(GameDriver.B);
                     Assert.Same(Screen(driver, 0), Active(driver));
                 }
-            }
-            finally
-            {
-                LevelManager.StorageFolder = before;
-                Directory.Delete(folder, true);
-            }
+            });
         }
 
         [Fact]
