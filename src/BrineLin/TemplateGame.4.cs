@@ -455,7 +455,7 @@ namespace BrineLin
                     else if (SceneEnv.gameTheme == GameTheme.Wipeout)
                     {
                         SceneEnv.PositionFourWinBuildingsForAdventure();
-
+                        SceneEnv.PoisitionChimenysForAdventure();
                         SceneEnv.PositionLampPosts();
                     }
                     break;

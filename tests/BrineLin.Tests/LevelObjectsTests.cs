@@ -122,6 +122,27 @@ namespace BrineLin.Tests
         }
 
         [Fact]
+        public void WipeoutLevelOneChimneyZombiesStartInChimneyZeroAndJumpDownToWalk()
+        {
+            GameDriver.Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel(wipeout: true);
+                    driver.Step(3);
+                    Vector3 chimneyBase = SceneEnv.lstChimneys[0].zombieBasePosition;
+                    Assert.NotEqual(Vector3.Zero, chimneyBase);
+                    Alien[] inChimney = SceneEnv.lstAliens.FindAll(a => a.IsHidingInChimeny).ToArray();
+                    Assert.NotEmpty(inChimney);
+                    Assert.All(inChimney, a => Assert.Equal(chimneyBase, a.body.position));
+                    driver.Skip(inChimney[0].randomJumpTimeFactor);
+                    driver.StepUntil(() => inChimney[0].state == AlienState.Walk, 300);
+                    Assert.InRange(inChimney[0].body.position.Y, 0, 2);
+                }
+            });
+        }
+
+        [Fact]
         public void BSwapsALowTorchBatteryForASpare()
         {
             using (GameDriver driver = new GameDriver())
