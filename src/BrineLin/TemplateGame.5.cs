@@ -62,6 +62,9 @@ namespace BrineLin
             }
             else
             {
+                // MonoGame keeps the last frame in the back buffer, where the Xbox 360 lost it at
+                // each Present: start every frame from black so no screen draws over the one before.
+                Engine.GraphicsDevice.Clear(Color.Black);
                 //The way resolution gets set if the game is inactive is by calling draw on setting to full screen
                 if (IsActive == false)
                 {

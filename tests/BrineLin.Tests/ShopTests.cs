@@ -1,4 +1,6 @@
+using System.Linq;
 using GameTemplateUpdated;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -81,6 +83,21 @@ namespace BrineLin.Tests
                 Assert.Equal(0, Player.MoneyLeft);
                 driver.Press(GameDriver.A);
                 Assert.Equal(rounds + Player.lstMachineItem[3].noOfRoundsPerBox, Player.lstMachineItem[3].totalbullets);
+            }
+        }
+
+        [Fact]
+        public void TheNextShopPageIsDrawnOnABlackScreenNotOverThePageBefore()
+        {
+            using (GameDriver driver = AtLevelEnd(1000))
+            {
+                driver.Press(GameDriver.X);
+                Color[] first = new Color[driver.Game.GraphicsDevice.PresentationParameters.BackBufferWidth * driver.Game.GraphicsDevice.PresentationParameters.BackBufferHeight];
+                Color[] next = new Color[first.Length];
+                driver.Game.GraphicsDevice.GetBackBufferData(first);
+                driver.Press(GameDriver.DPadRight);
+                driver.Game.GraphicsDevice.GetBackBufferData(next);
+                Assert.True(Enumerable.Range(0, first.Length).Any(i => first[i] != Color.Black && next[i] == Color.Black), "the page before still shows");
             }
         }
 
