@@ -178,14 +178,13 @@ namespace SynapseGaming.LightingSystem.Core
         private readonly SceneRenderManager renderManager = new SceneRenderManager();
         private readonly SceneResourceManager resourceManager = new SceneResourceManager();
         private readonly List<IManagerService> addedManagers = new List<IManagerService>();
-        private readonly IGraphicsDeviceService graphics;
 
         /// <summary>
-        /// Creates the scene for the game's graphics device manager.
+        /// Creates the scene for the game's graphics device manager, which it does not need: it
+        /// draws nothing.
         /// </summary>
         public SceneInterface(IGraphicsDeviceService graphicsdevicemanager)
         {
-            graphics = graphicsdevicemanager;
         }
 
         /// <summary>
@@ -248,15 +247,11 @@ namespace SynapseGaming.LightingSystem.Core
         }
 
         /// <summary>
-        /// Begins rendering a frame with the given scene state (which may be null). It only clears
-        /// the frame to black: the scene itself is not drawn.
+        /// Begins rendering a frame with the given scene state (which may be null). Nothing is
+        /// drawn; the game's Draw has already cleared the frame.
         /// </summary>
         public void BeginFrameRendering(SceneState scenestate)
         {
-            if (graphics != null && graphics.GraphicsDevice != null)
-            {
-                graphics.GraphicsDevice.Clear(Color.Black);
-            }
         }
 
         /// <summary>
