@@ -794,7 +794,7 @@ namespace BrineLin
             SceneEnv.Woman1.sceneObject.Visibility = ObjectVisibility.CameraAndLightingAndShadow;
             SceneEnv.Woman1.texture = Engine.Content.Load<Texture2D>("Content/TexturesNew/man_icon");
             SceneEnv.Woman1.attackTexture = Engine.Content.Load<Texture2D>("Content/TexturesNew/man_help");
-            SceneEnv.Man1.texRect = new Rectangle(980, 90, 50, 80);
+            SceneEnv.Woman1.texRect = new Rectangle(980, 90, 50, 80);
 
 
             #endregion

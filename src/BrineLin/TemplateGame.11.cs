@@ -119,7 +119,7 @@ namespace BrineLin {
                 examSpotLight.Intensity = 0.0f;
                 examSpotLight.Angle = 142;
                 examSpotLight.Radius = 200;
-                examSpotLight.Name = "StreetLighti"; // Set Name
+                examSpotLight.Name = "StreetLight" + i; // Set Name
                 sceneInterface.LightManager.Submit(examSpotLight);
                 // The list is the only reference kept to each street light. Its order matches
                 // creation order, from index 0 to 24.

@@ -115,9 +115,11 @@ namespace BrineLin
                                                 // waiting for the loader.
                                                 Exiting += delegate
                                                 {
-                                                    if (loadingContentThread != null)
+                                                    // Read once: the loader clears the field when it ends.
+                                                    Thread loader = loadingContentThread;
+                                                    if (loader != null)
                                                     {
-                                                        loadingContentThread.IsBackground = true;
+                                                        loader.IsBackground = true;
                                                     }
                                                 };
                                                 InitializeAssets();

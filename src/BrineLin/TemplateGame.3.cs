@@ -238,14 +238,15 @@ namespace BrineLin
                         }
                     }
 
-                    // Movement plays the run animation unless a missile attack is playing.
-                    // Otherwise the current animation is forced to idle and replayed every frame.
+                    // Movement plays the run animation unless a missile attack is playing, which
+                    // plays to its end. Otherwise the current animation is forced to idle and
+                    // replayed every frame.
                     if (player.isMoving && (SceneEnv.currentType != AnimationType.MissileAttack))
                     {
                         if (SceneEnv.currentType != AnimationType.GunRun)
                             PlayAnimation(AnimationType.GunRun);
                     }
-                    else
+                    else if (SceneEnv.currentType != AnimationType.MissileAttack)
                     {
                         if (SceneEnv.currentType != AnimationType.GunIdle)
                         {

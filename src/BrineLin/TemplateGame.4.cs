@@ -599,10 +599,8 @@ namespace BrineLin
         #region Update Xbox 360 Gamepad vibrations
         void UpdateVibration()
         {
-            // Each motor fades by worldScale per call until it reaches zero or below. Whichever
-            // motor is already at zero issues a full stop. Because the second block runs last, one
-            // motor at zero stops both motors for this frame, even if the other motor is still
-            // fading.
+            // Each motor fades by worldScale per call until it reaches zero or below. A motor
+            // already at zero is stopped on its own, so the other one keeps fading.
             if (Engine.GamePadDevice.leftMotor > 0.0f)
             {
                 Engine.GamePadDevice.leftMotor -= worldScale;
@@ -610,7 +608,7 @@ namespace BrineLin
             }
             else
             {
-                Engine.GamePadDevice.SetVibration(0.0f, 0.0f);
+                Engine.GamePadDevice.SetVibration(0.0f, Engine.GamePadDevice.rightMotor);
             }
 
             if (Engine.GamePadDevice.rightMotor > 0.0f)
@@ -620,7 +618,7 @@ namespace BrineLin
             }
             else
             {
-                Engine.GamePadDevice.SetVibration(0.0f, 0.0f);
+                Engine.GamePadDevice.SetVibration(Engine.GamePadDevice.leftMotor, 0.0f);
             }
         }
         #endregion

@@ -106,9 +106,7 @@ namespace BrineLin
                         //FireBomb --->
                         else if (i == 1)
                         {
-                            // The firebomb line reads its price from item 0, the same value shown
-                            // as the battery cost.
-                            Engine.SpriteBatch.DrawString(menuFont, "FireBomb Cost: " + GameTemplateUpdated.Player.lstMachineItem[0].GunPrice, new Vector2(730, 240),
+                            Engine.SpriteBatch.DrawString(menuFont, "FireBomb Cost: " + GameTemplateUpdated.Player.lstMachineItem[1].GunPrice, new Vector2(730, 240),
                               Color.White);
                             Engine.SpriteBatch.DrawString(menuFont, "No Of Firebombs: " + GameTemplateUpdated.SceneEnv.NoGrenadesLeft,
                                  new Vector2(450, 475),

@@ -75,10 +75,8 @@ namespace BrineLin
                 // draw the character blink texture
                 if (!blinkEnabled)
                 {
-                    // blinkEnabled flips on every call. Both branches draw the same player and
-                    // civilian markers with the same colours, so the flip does not change what
-                    // appears on this screen. It only changes the starting value that
-                    // DrawMiniGameScreen reads.
+                    // blinkEnabled flips on every call. This branch draws the player and civilian
+                    // markers and the other draws them transparent, so they blink.
                     blinkEnabled = true;
                     // The source rectangle takes the top-left 20x20 pixels of the texture, tinted
                     // blue. The last argument places the marker at layer depth 1, which only has
@@ -105,13 +103,13 @@ namespace BrineLin
                     blinkEnabled = false;
                     Engine.SpriteBatch.Draw
                                     (CharacterblinkTex, GameTemplateUpdated.SceneEnv.CharacterblinkPos,
-                                        new Rectangle(0, 0, 20, 20), Color.Blue,
+                                        new Rectangle(0, 0, 20, 20), Color.Transparent,
                                         0, Vector2.Zero, 1, SpriteEffects.None, 1);
                     if (GameTemplateUpdated.SceneEnv.IsManPresentPerLevel || GameTemplateUpdated.SceneEnv.IsWomanPresentPerLevel)
                     {
                         Engine.SpriteBatch.Draw
                                     (CivilianblinkTex, GameTemplateUpdated.SceneEnv.CivilianblinkPos,
-                                        new Rectangle(0, 0, 20, 20), Color.Yellow,
+                                        new Rectangle(0, 0, 20, 20), Color.Transparent,
                                         0, Vector2.Zero, 1, SpriteEffects.None, 1);
                     }
                     

@@ -484,9 +484,11 @@ namespace BrineLin
             {
                 // Passing false marks the pause as not user initiated, so pausedForGuide becomes
                 // true. This call repeats every frame while the controller stays disconnected,
-                // which is harmless because it only sets the same flags again.
+                // which is harmless because it only sets the same flags again. A pause already on
+                // before the loss is not marked as this method's own, so it outlasts the reconnect.
+                bool pausedBefore = Engine.IsPaused;
                 BeginPause(false);
-                pausedForConnectionLost = true;
+                pausedForConnectionLost = pausedForConnectionLost || !pausedBefore;
             }
             // If the engine is paused and was paused for connection lost, return the state of the game
             else if (Engine.IsPaused && pausedForConnectionLost)

@@ -571,51 +571,51 @@ namespace BrineLin
             }
 
             // Loading the Walk from the Content Pipeline and adding it to the animations List.
-            CustomAvatarAnimation.CustomAvatarAnimationData animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/Walk");
+            CustomAvatarAnimation.CustomAvatarAnimationData animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/Walk");
             GameTemplateUpdated.SceneEnv.animations[4] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the Jump.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/Jump");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/Jump");
             GameTemplateUpdated.SceneEnv.animations[5] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the die.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/die");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/die");
             GameTemplateUpdated.SceneEnv.animations[6] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the punch.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/Punch");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/Punch");
             GameTemplateUpdated.SceneEnv.animations[7] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the Thinking.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/thinking");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/thinking");
             GameTemplateUpdated.SceneEnv.animations[8] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the gun_idle.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/avatar_gun_idle_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/avatar_gun_idle_v001");
             GameTemplateUpdated.SceneEnv.animations[9] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the gun_run.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/avatar_gun_run_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/avatar_gun_run_v001");
             GameTemplateUpdated.SceneEnv.animations[10] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the gun_die.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/avatar_gun_die_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/avatar_gun_die_v001");
             GameTemplateUpdated.SceneEnv.animations[11] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the gun_walk.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/avatar_gun_walk_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/avatar_gun_walk_v001");
             GameTemplateUpdated.SceneEnv.animations[12] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the gun_attack.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/avatar_gun_attack_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/avatar_gun_attack_v001");
             GameTemplateUpdated.SceneEnv.animations[13] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the aa_missle_idle.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/avatar_missile_idle_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/avatar_missile_idle_v001");
             GameTemplateUpdated.SceneEnv.animations[14] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             //Loading the gun_sking.
-            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("Content/AvatarAnimations/aa_gun_sking_v001");
+            animationData = Content.Load<CustomAvatarAnimation.CustomAvatarAnimationData>("AvatarAnimations/aa_gun_sking_v001");
             GameTemplateUpdated.SceneEnv.animations[15] = new CustomAvatarAnimation.CustomAvatarAnimationPlayer(animationData.Name, animationData.Length, animationData.Keyframes, animationData.ExpressionKeyframes);
 
             // There are 71 entries, one per avatar skeleton bone (AvatarRenderer.BoneCount). They

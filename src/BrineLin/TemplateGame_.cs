@@ -582,9 +582,8 @@ namespace BrineLin
                     Player.lstMachineItem[Player.selectedGunItem].isSelected = true;
                 }
 
-                // The gamepad buys once per press. The keyboard A key uses IsKeyDown, so holding
-                // it buys again on every update while money and caps allow.
-                if (Engine.GamePadDevice.WasButtonPressed(Buttons.A) || Engine.KeyBoardDevice.IsKeyDown(Keys.A))
+                // The gamepad button and the keyboard A key each buy once per press.
+                if (Engine.GamePadDevice.WasButtonPressed(Buttons.A) || Engine.KeyBoardDevice.WasKeyPressed(Keys.A))
                 {
                     int amtInt = 1;
                     switch (Player.selectedGunItem)

@@ -113,10 +113,10 @@ namespace BrineLin.Tests
                 Assert.Equal(4, Player.selectedGunItem);
                 driver.Key(Keys.R);
                 driver.Key(Keys.R);
+                // Held over two updates, the A key buys one firebomb.
                 driver.Key(Keys.A);
-                // The A key buys on every update it is held for.
-                Assert.True(SceneEnv.NoGrenadesLeft > bombs);
-                Assert.Equal(1000 - 200 * (SceneEnv.NoGrenadesLeft - bombs), Player.MoneyLeft);
+                Assert.Equal(bombs + 1, SceneEnv.NoGrenadesLeft);
+                Assert.Equal(800, Player.MoneyLeft);
                 driver.Key(Keys.X);
                 Assert.Equal("LevelEndScreen", driver.State);
             }
