@@ -108,8 +108,8 @@ namespace GameTemplateUpdated
 
                 // In the Wipeout theme an alien is held in place while it stands within 10 units
                 // of a visible blood circle inside a hidden blood box, and is released as soon as
-                // it leaves. This runs every frame, so it overrides any IsFreedUp value left from
-                // the previous frame.
+                // it leaves. Only an alien the circle held is released here, so one hiding in a
+                // snowman or a house stays hidden.
                 if (SceneEnv.gameTheme == GameTheme.Wipeout)
                 {
                     if (CheckCollisionWithBloodCircles(this) == true)
@@ -118,7 +118,7 @@ namespace GameTemplateUpdated
                         IsStuckUp = true;
 
                     }
-                    else
+                    else if (IsStuckUp)
                     {
                         IsFreedUp = true;
                         IsStuckUp = false;
@@ -427,6 +427,7 @@ namespace GameTemplateUpdated
                                     // reaches it.
                                     if (distanceBetweenHero >= 20)
                                     {
+                                        specialSpeedDecision = false;
                                         if (createRandomPoint == false)
                                         {
                                             dirVec3 = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 10, 40, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));

@@ -250,8 +250,7 @@ namespace GameTemplateUpdated
         // it, so at most one bullet leaves per call. If every bullet is active, nothing is fired.
         for (int index = 0; index < this.currentGun.lstbullet.Count; ++index)
         {
-          // With an empty magazine the beep plays once for each pooled bullet in the loop, not
-          // once per trigger pull.
+          // With an empty magazine the beep plays once and the loop ends.
           if (this.currentGun.totalbullets > 0)
           {
             if (!this.currentGun.lstbullet[index].isActive)
@@ -279,12 +278,10 @@ namespace GameTemplateUpdated
               this.currentGun.lstbullet[index].bulletRay.Position = this.currentGun.body.Position + new Vector3(0.0f, 4f, 0.0f) + Vector3.Transform(new Vector3(1f, 0.0f, 0.0f), this.bulletRot) * 1f;
               this.currentGun.lstbullet[index].body.Position = this.currentGun.body.Position + new Vector3(0.0f, 4f, 0.0f) + Vector3.Transform(new Vector3(1f, 0.0f, 0.0f), this.bulletRot) * 1f;
               this.currentGun.lstbullet[index].isActive = true;
-              // The muzzle flash and the firing sound only play while ammo is left after the
-              // decrement, so the last round fires with no sound or flash.
-              if (this.currentGun.totalbullets > 0)
-                --this.currentGun.totalbullets;
+              // The muzzle flash and the firing sound play for every round, the last one too.
               if (this.currentGun.totalbullets > 0)
               {
+                --this.currentGun.totalbullets;
                 Engine.GameSound.SoundName = this.currentGun.soundName;
                 Engine.GameSound.PlaySound();
                 SceneEnv.FlashParticleSystem.CameraPosition = this.camera.Position;
@@ -299,6 +296,7 @@ namespace GameTemplateUpdated
           {
             Engine.GameSound.SoundName = "beep_sound_1";
             Engine.GameSound.PlaySound();
+            break;
           }
         }
       }
@@ -867,7 +865,7 @@ namespace GameTemplateUpdated
         // left switch is 0.07 to 0.3.
         this.rotation.X = MathHelper.Clamp(this.rotation.X, 0.07f, 0.3f);
         SceneEnv.currentType = BrineLin.AnimationType.Walk;
-        SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.None;
+        SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.All;
       }
       // isMoving is cleared just before it is tested, so delta is reset to 0.6 every frame the
       // stick is moved. Movement speed is therefore stick value times 0.6 units per frame.
@@ -1094,9 +1092,9 @@ namespace GameTemplateUpdated
         SceneEnv.propLaserGun.sceneObject.Visibility = ObjectVisibility.None;
         SceneEnv.propMissileLancher.sceneObject.Visibility = ObjectVisibility.All;
       }
-      // The keyboard uses IsKeyDown here, so holding U spends a grenade every frame. The trigger
-      // only spends one per press. Each press starts a fresh launch by resetting grenadeCounter.
-      if (Engine.KeyBoardDevice.IsKeyDown(Keys.U) || Engine.GamePadDevice.WasButtonPressed(Buttons.LeftTrigger))
+      // The U key and the trigger each spend one grenade per press. Each press starts a fresh
+      // launch by resetting grenadeCounter.
+      if (Engine.KeyBoardDevice.WasKeyPressed(Keys.U) || Engine.GamePadDevice.WasButtonPressed(Buttons.LeftTrigger))
       {
         if (SceneEnv.NoGrenadesLeft > 0)
         {

@@ -100,6 +100,23 @@ namespace BrineLin.Tests
         }
 
         [Fact]
+        public void AZombieHidingInTheHouseOfLevelElevenWearsDownTheHouseBar()
+        {
+            GameDriver.Paid(() =>
+            {
+                using (GameDriver driver = new GameDriver())
+                {
+                    driver.PlayLevel();
+                    GoOnTo(driver, 11);
+                    driver.StepUntil(() => SceneEnv.lstAliens.Exists(a => a.IsHidingInsideTheHouse && a.HousePositionNumber == 16));
+                    driver.Step(100);
+                    Assert.True(SceneEnv.lstBuildingHealths[16] < 100);
+                    Assert.True(SceneEnv.houseHealthRect.Height < 80, "the house bar stays full");
+                }
+            });
+        }
+
+        [Fact]
         public void AChimneyZombieJumpsDownAfterItsHidingTimeAndWalks()
         {
             GameDriver.Paid(() =>

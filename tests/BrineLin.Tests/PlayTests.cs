@@ -146,6 +146,10 @@ namespace BrineLin.Tests
                 Assert.Equal(AlienState.Dead, zombie.state);
                 Assert.Equal(50, SceneEnv.Score);
                 Assert.Equal(50, Player.MoneyLeft);
+                // Held over two updates, the U key throws one firebomb.
+                SceneEnv.NoGrenadesLeft = 2;
+                driver.Key(Keys.U);
+                Assert.Equal(1, SceneEnv.NoGrenadesLeft);
             }
         }
     }
