@@ -326,7 +326,7 @@ namespace BrineLin
                     // The origin (128, 128) makes the loading texture rotate about that point
                     // instead of its top-left corner; at scale 0.3 it spins in place around (725,
                     // 340).
-                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * (float)0.01, new Vector2(128, 128), 0.3f, SpriteEffects.None, 0f);
+                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * 0.01f, new Vector2(128, 128), 0.3f, SpriteEffects.None, 0f);
                     RotationAngle = RotationAngle + 5;
                 }
 
@@ -336,7 +336,7 @@ namespace BrineLin
                     Engine.SpriteBatch.Draw(backGroundTexture, rectangle, Color.White);
                     Engine.SpriteBatch.DrawString(menuFont, threadMessage, loadingTextPos, Color.White);
 
-                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * (float)0.01, new Vector2(128, 128), 0.3f, SpriteEffects.None, 0f);
+                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * 0.01f, new Vector2(128, 128), 0.3f, SpriteEffects.None, 0f);
                     RotationAngle = RotationAngle + 5;
 
                 }
@@ -553,7 +553,7 @@ namespace BrineLin
                     Engine.SpriteBatch.Draw(backGroundTexture, rectangle, Color.White);
                     Engine.SpriteBatch.DrawString(menuFont, threadMessage, loadingTextPos, Color.White);
 
-                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * (float)0.01, new Vector2(128, 128), 0.3f, SpriteEffects.None, 0f);
+                    Engine.SpriteBatch.Draw(loadingTex, new Vector2(725, 340), null, Color.WhiteSmoke, RotationAngle * 0.01f, new Vector2(128, 128), 0.3f, SpriteEffects.None, 0f);
                     RotationAngle = RotationAngle + 5;
 
                 }

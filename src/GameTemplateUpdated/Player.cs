@@ -237,7 +237,7 @@ namespace GameTemplateUpdated
     public void DrawHealth()
     {
       Engine.SpriteBatch.Draw(this.healthTex, this.healthRect, Color.White);
-      Engine.SpriteBatch.Draw(SceneEnv.healthBorderTex, new Vector2((float) (this.healthBakRect.X - 50), (float) (this.healthBakRect.Y - 8)), new Rectangle?(), Color.Gray, 0.0f, Vector2.Zero, 0.3f, SpriteEffects.None, 1f);
+      Engine.SpriteBatch.Draw(SceneEnv.healthBorderTex, new Vector2(this.healthBakRect.X - 50, this.healthBakRect.Y - 8), null, Color.Gray, 0.0f, Vector2.Zero, 0.3f, SpriteEffects.None, 1f);
     }
 
     private void Fire()
@@ -324,7 +324,7 @@ namespace GameTemplateUpdated
           SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = true;
           SceneEnv.SmokeParticleSystem.Emitter.PositionData.Position = this.pistol.lstbullet[index].body.Position;
           SceneEnv.SmokeParticleSystem.CameraPosition = this.camera.Position;
-          if ((double) this.dist >= 140.0)
+          if (this.dist >= 140.0)
           {
             this.pistol.lstbullet[index].isActive = false;
             this.pistol.lstbullet[index].sceneObject.Visibility = ObjectVisibility.None;
@@ -352,7 +352,7 @@ namespace GameTemplateUpdated
           SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = true;
           SceneEnv.SmokeParticleSystem.Emitter.PositionData.Position = this.UGI.lstbullet[index].body.Position;
           SceneEnv.SmokeParticleSystem.CameraPosition = this.camera.Position;
-          if ((double) this.dist >= 140.0)
+          if (this.dist >= 140.0)
           {
             this.UGI.lstbullet[index].isActive = false;
             this.UGI.lstbullet[index].sceneObject.Visibility = ObjectVisibility.None;
@@ -375,7 +375,7 @@ namespace GameTemplateUpdated
           SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = true;
           SceneEnv.SmokeParticleSystem.Emitter.PositionData.Position = this.machineGun.lstbullet[index].body.Position;
           SceneEnv.SmokeParticleSystem.CameraPosition = this.camera.Position;
-          if ((double) this.dist >= 200.0)
+          if (this.dist >= 200.0)
           {
             this.machineGun.lstbullet[index].isActive = false;
             this.machineGun.lstbullet[index].sceneObject.Visibility = ObjectVisibility.None;
@@ -399,7 +399,7 @@ namespace GameTemplateUpdated
           SceneEnv.SmokeParticleSystem.Emitter.EmitParticlesAutomatically = true;
           SceneEnv.SmokeParticleSystem.Emitter.PositionData.Position = this.laserGun.lstbullet[index].body.Position;
           SceneEnv.SmokeParticleSystem.CameraPosition = this.camera.Position;
-          if ((double) this.dist >= 220.0)
+          if (this.dist >= 220.0)
           {
             this.laserGun.lstbullet[index].isActive = false;
             this.laserGun.lstbullet[index].sceneObject.Visibility = ObjectVisibility.None;
@@ -425,7 +425,7 @@ namespace GameTemplateUpdated
           SceneEnv.SmokeParticleSystem.Emitter.BurstParticles = 50;
           SceneEnv.SmokeParticleSystem.Emitter.PositionData.Position = this.missileLauncher.lstbullet[index].body.Position;
           SceneEnv.SmokeParticleSystem.CameraPosition = this.camera.Position;
-          if ((double) this.dist >= 300.0)
+          if (this.dist >= 300.0)
           {
             this.missileLauncher.lstbullet[index].isActive = false;
             this.missileLauncher.lstbullet[index].sceneObject.Visibility = ObjectVisibility.None;
@@ -513,13 +513,13 @@ namespace GameTemplateUpdated
           if (!this.heightReached)
           {
             Player.lstgrenade[index].body.Position += new Vector3(0.0f, this.heighD, 0.0f);
-            if ((double) Player.lstgrenade[index].body.Position.Y > 6.5)
+            if (Player.lstgrenade[index].body.Position.Y > 6.5)
               this.heightReached = true;
           }
-          if ((double) Player.lstgrenade[index].body.Position.Y > 0.0 && this.heightReached)
+          if (Player.lstgrenade[index].body.Position.Y > 0.0 && this.heightReached)
             Player.lstgrenade[index].body.Position += new Vector3(0.0f, -0.1f * this.deltaD, 0.0f);
           this.deltaD += 0.5f;
-          if ((double) this.deltaD > 10.0)
+          if (this.deltaD > 10.0)
             this.deltaD = 10f;
           Player.lstgrenade[index].UpdateWorld();
           break;
@@ -566,9 +566,9 @@ namespace GameTemplateUpdated
 
     private void BlastManWomanWithGrenade(Vector3 position)
     {
-      if (SceneEnv.IsManPresentPerLevel && (double) SceneEnv.Man1.Health > 0.0 && (double) Vector3.Distance(position, SceneEnv.Man1.body.Position) <= 10.0)
+      if (SceneEnv.IsManPresentPerLevel && SceneEnv.Man1.Health > 0.0 && Vector3.Distance(position, SceneEnv.Man1.body.Position) <= 10.0)
         SceneEnv.Man1.Health = 0.0f;
-      if (!SceneEnv.IsWomanPresentPerLevel || (double) SceneEnv.Woman1.Health <= 0.0 || (double) Vector3.Distance(position, SceneEnv.Woman1.body.Position) > 10.0)
+      if (!SceneEnv.IsWomanPresentPerLevel || SceneEnv.Woman1.Health <= 0.0 || Vector3.Distance(position, SceneEnv.Woman1.body.Position) > 10.0)
         return;
       SceneEnv.Woman1.Health = 0.0f;
     }
@@ -577,7 +577,7 @@ namespace GameTemplateUpdated
     {
       for (int index = 0; index < SceneEnv.lstZombieBodies.Count; ++index)
       {
-        if ((double) Vector3.Distance(position, SceneEnv.lstZombieBodies[index].body.Position) <= 10.0)
+        if (Vector3.Distance(position, SceneEnv.lstZombieBodies[index].body.Position) <= 10.0)
           SceneEnv.lstZombieBodies[index].CanBurnZombieHeap = true;
       }
     }
@@ -588,7 +588,7 @@ namespace GameTemplateUpdated
       {
         // Only walking or attacking aliens count, so a dead alien cannot be scored twice. Each
         // kill adds 50 to score and to money.
-        if ((SceneEnv.lstAliens[index].state == AlienState.Walk || SceneEnv.lstAliens[index].state == AlienState.Attack) && SceneEnv.lstAliens[index].IsFreedUp && (double) Vector3.Distance(SceneEnv.lstAliens[index].body.position, position) <= 20.0)
+        if ((SceneEnv.lstAliens[index].state == AlienState.Walk || SceneEnv.lstAliens[index].state == AlienState.Attack) && SceneEnv.lstAliens[index].IsFreedUp && Vector3.Distance(SceneEnv.lstAliens[index].body.position, position) <= 20.0)
         {
           ++SceneEnv.NoofAliensShot;
           SceneEnv.Score += 50;
@@ -604,7 +604,7 @@ namespace GameTemplateUpdated
     {
       for (int index = 0; index < SceneEnv.lstAliens.Count; ++index)
       {
-        if ((SceneEnv.lstAliens[index].state == AlienState.Walk || SceneEnv.lstAliens[index].state == AlienState.Attack) && (double) Vector3.Distance(SceneEnv.lstAliens[index].body.position, position) <= 20.0)
+        if ((SceneEnv.lstAliens[index].state == AlienState.Walk || SceneEnv.lstAliens[index].state == AlienState.Attack) && Vector3.Distance(SceneEnv.lstAliens[index].body.position, position) <= 20.0)
         {
           ++SceneEnv.NoofAliensShot;
           SceneEnv.Score += 50;
@@ -671,7 +671,7 @@ namespace GameTemplateUpdated
       this.cameraPos += this.translation;
       // The camera is kept at Y 0.75 or higher. adjustedCameraPos keeps the unclamped position
       // when the floor applies, and Fire aims from that point.
-      if ((double) this.cameraPos.Y >= 0.75)
+      if (this.cameraPos.Y >= 0.75)
       {
         Engine.camera.Position = this.cameraPos;
         this.adjustedCameraPos = Engine.camera.Position;
@@ -764,7 +764,7 @@ namespace GameTemplateUpdated
           this.fpsCamOn = false;
           this.camOffset = new Vector3(0.0f, 15f, 35f);
           this.camLookOffset = new Vector3(0.0f, 5f, 0.0f);
-          this.missleLancherAim.body.Position = (double) this.currentGun.body.Position.Y < 5.0 ? this.currentGun.body.Position : this.currentGun.body.Position - new Vector3(0.0f, 5f, 0.0f);
+          this.missleLancherAim.body.Position = this.currentGun.body.Position.Y < 5.0 ? this.currentGun.body.Position : this.currentGun.body.Position - new Vector3(0.0f, 5f, 0.0f);
           this.missleLancherAim.sceneObject.Visibility = ObjectVisibility.None;
           SceneEnv.avatarObject.Visibility = ObjectVisibility.All;
           SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.All;
@@ -798,7 +798,7 @@ namespace GameTemplateUpdated
           this.gun.body.EulerRotation = this.currentGun.body.EulerRotation;
           this.gun.UpdateWorld();
           this.currentGun = this.gun;
-          this.missleLancherAim.body.Position = (double) this.currentGun.body.Position.Y < 5.0 ? this.currentGun.body.Position : this.currentGun.body.Position - new Vector3(0.0f, 5f, 0.0f);
+          this.missleLancherAim.body.Position = this.currentGun.body.Position.Y < 5.0 ? this.currentGun.body.Position : this.currentGun.body.Position - new Vector3(0.0f, 5f, 0.0f);
           SceneEnv.avatarProp = this.currentGun;
           SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.None;
         }
@@ -850,7 +850,7 @@ namespace GameTemplateUpdated
           this.gun.body.EulerRotation = this.currentGun.body.EulerRotation;
           this.gun.UpdateWorld();
           this.currentGun = this.gun;
-          this.missleLancherAim.body.Position = (double) this.currentGun.body.Position.Y < 5.0 ? this.currentGun.body.Position : this.currentGun.body.Position - new Vector3(0.0f, 5f, 0.0f);
+          this.missleLancherAim.body.Position = this.currentGun.body.Position.Y < 5.0 ? this.currentGun.body.Position : this.currentGun.body.Position - new Vector3(0.0f, 5f, 0.0f);
           SceneEnv.avatarProp = this.currentGun;
           SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.None;
         }
@@ -1002,7 +1002,7 @@ namespace GameTemplateUpdated
       {
         // A battery is only used when one is in stock and the charge is at 50 or below. The
         // battery button does nothing on level 1.
-        if (SceneEnv.NoOfBatteriesPresent > 0 && (double) SceneEnv.BatteryHealth <= 50.0)
+        if (SceneEnv.NoOfBatteriesPresent > 0 && SceneEnv.BatteryHealth <= 50.0)
         {
           --SceneEnv.NoOfBatteriesPresent;
           SceneEnv.spotLightOfHero.Intensity = 1.2f;
