@@ -1,7 +1,7 @@
 namespace GameTemplateUpdated
 {
     /// <summary>
-    /// The road strip the player stands on (SceneEnv.avabb1 to avabb3); None when on none.
+    /// The road strip the player stands on (SceneEnv.sideRoad1Box to sideRoad3Box); None when on none.
     /// </summary>
     public enum AvatarBaseLocation
     {
