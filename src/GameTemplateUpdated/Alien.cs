@@ -87,7 +87,7 @@ namespace GameTemplateUpdated
         public bool createRandomPoint=false;
 
         private Vector3 curPos;
-        private Vector3 dirVec3;
+        private Vector3 waypoint;
         private int randomInt;
         private float distance=0;
 
@@ -430,7 +430,7 @@ namespace GameTemplateUpdated
                                         specialSpeedDecision = false;
                                         if (createRandomPoint == false)
                                         {
-                                            dirVec3 = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 10, 40, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
+                                            waypoint = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 10, 40, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
                                             createRandomPoint = true;
                                         }
                                         
@@ -440,13 +440,13 @@ namespace GameTemplateUpdated
                                         // Closer than 20 units, the alien heads straight for the
                                         // player at the level-scaled speed. For example, level 5
                                         // gives 0.5 + 5 × 0.01 = 0.55 units per frame.
-                                        dirVec3 = player.currentGun.body.Position;
+                                        waypoint = player.currentGun.body.Position;
                                         specialSpeedDecision = true;
                                     }
                                     // Getting within 1 unit of the waypoint clears it, so a new
                                     // one is drawn on the next frame. Because of this branch the
                                     // alien never normalises a near-zero vector.
-                                    if (Vector3.Distance(dirVec3, body.position) <= 1)
+                                    if (Vector3.Distance(waypoint, body.position) <= 1)
                                     {
                                         createRandomPoint = false;
                                     }
@@ -455,17 +455,17 @@ namespace GameTemplateUpdated
                                         if (specialSpeedDecision == true)
                                         {
                                            
-                                            nextPos = Vector3.Normalize(dirVec3 - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
+                                            nextPos = Vector3.Normalize(waypoint - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
                                         }
                                         else
                                         {
-                                            nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
+                                            nextPos = Vector3.Normalize(waypoint - curPos) * speed;
                                         }
 
                                         body.position += nextPos;
                                         // The alien only turns about Y; pitch and roll are left at
                                         // zero so it stays upright on the ground.
-                                        body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
+                                        body.Rotation = new Vector3(0, Util.AngleTo(waypoint, curPos).Y, 0);
                                     }
                                 }
 
@@ -526,33 +526,33 @@ namespace GameTemplateUpdated
                                            {
                                                 if (RandomVarClass.GetRandomInt(-5, 5) > 0)
                                                 {
-                                                    dirVec3 = targetPosition;
+                                                    waypoint = targetPosition;
                                                     specialSpeedDecision = true;
                                                 }
                                                 else
                                                 {
-                                                    dirVec3 = GetPosInACircle(targetPosition, 10, 25, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
+                                                    waypoint = GetPosInACircle(targetPosition, 10, 25, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
                                                     specialSpeedDecision = false;
                                                 }
 
                                             }
                                             else
                                             {
-                                                dirVec3 = GetPosInACircle(targetPosition, 10, 50, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
+                                                waypoint = GetPosInACircle(targetPosition, 10, 50, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
                                                 specialSpeedDecision = true;
                                             }
                                         }
-                                        while (bb.Contains(dirVec3) == ContainmentType.Contains);
+                                        while (bb.Contains(waypoint) == ContainmentType.Contains);
 
 
                                         // Waypoints are flattened to ground height because
                                         // GetPosInACircle returns Y = 1.
-                                        dirVec3.Y = 0;
+                                        waypoint.Y = 0;
                                         createRandomPoint = true;
                                     }
 
-                                    distance = Vector3.Distance(dirVec3, body.position);
-                                    if (Vector3.Distance(dirVec3, body.position) <= 1)
+                                    distance = Vector3.Distance(waypoint, body.position);
+                                    if (Vector3.Distance(waypoint, body.position) <= 1)
                                     {
                                         createRandomPoint = false;
                                     }
@@ -562,21 +562,21 @@ namespace GameTemplateUpdated
 
                                         curPos = body.position;
                                         // Movement always heads for targetPosition, not the
-                                        // waypoint. Because dirVec3 is overwritten here, the reach
+                                        // waypoint. Because the waypoint is overwritten here, the reach
                                         // test on the next frame measures to the target, and the
                                         // waypoint only decides the speed choice.
-                                        dirVec3 = targetPosition;
+                                        waypoint = targetPosition;
                                         if (specialSpeedDecision == true)
                                         {
-                                            nextPos = Vector3.Normalize(dirVec3 - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
+                                            nextPos = Vector3.Normalize(waypoint - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
                                         }
                                         else
                                         {
-                                            nextPos = Vector3.Normalize(dirVec3 - curPos) * speed;
+                                            nextPos = Vector3.Normalize(waypoint - curPos) * speed;
                                         }
 
                                         body.position += nextPos;
-                                        body.Rotation = new Vector3(0, Util.AngleTo(dirVec3, curPos).Y, 0);
+                                        body.Rotation = new Vector3(0, Util.AngleTo(waypoint, curPos).Y, 0);
 
                                     }
 
@@ -862,9 +862,7 @@ namespace GameTemplateUpdated
                     if (deathSoundDone == false)
                     {
 
-                        // The index range must stay within alienDeathSounds, which has three
-                        // entries.
-                        randAlienSound = RandomVarClass.GetRandomInt(0, 3);
+                        randAlienSound = RandomVarClass.GetRandomInt(0, alienDeathSounds.Length);
 
                         // No new cry is played while zombie_cry_1 is the current sound name, so
                         // overlapping deaths do not pile up cries.

@@ -540,7 +540,7 @@ namespace GameTemplateUpdated
           Player.lstgrenade[index].body.Position += new Vector3(0.0f, 0.0f, 0.0f);
           Player.lstgrenade[index].sceneObject.Visibility = ObjectVisibility.None;
           Player.lstgrenade[index].IsPlanted = false;
-          Player.lstgrenade[index].grenadeBlastModelNumber = SceneEnv.GiveARandomGrenadeBlastModel();
+          Player.lstgrenade[index].grenadeBlastModelNumber = SceneEnv.GiveAFreeGrenadeBlastModel();
           Player.lstgrenade[index].UpdateWorld();
           Engine.GameSound.SoundName = "explosion_sound_2";
           Engine.GameSound.PlaySound();
