@@ -27,14 +27,14 @@ namespace BrineLin
 
             // Loaded here but used only by the civilians near the end of the method. Move or
             // delete these two loads together with that block.
-            Model objModel1 = Engine.Content.Load<Model>("Content/Models/ManWoman1/man");
-            Model objModel2 = Engine.Content.Load<Model>("Content/Models/ManWoman1/femalezombie2");           
+            Model manModel = Engine.Content.Load<Model>("Content/Models/ManWoman1/man");
+            Model womanModel = Engine.Content.Load<Model>("Content/Models/ManWoman1/femalezombie2");           
 
             // The health box is a single pickup. It starts hidden: IsAlive is false and
             // HealthBoxOn is false, but CanHealthBoxBeOn allows it to spawn later.
-            Model bloodCircleModel = Engine.Content.Load<Model>("Content/Models/HealthBox/healthmodel");
+            Model healthBoxModel = Engine.Content.Load<Model>("Content/Models/HealthBox/healthmodel");
             SceneEnv.FirstHealthBox = new HealthyBox();
-            SceneEnv.FirstHealthBox.body = new GameObject(ref bloodCircleModel, new Vector3(1, 4, 1), BoundingBoxTypes.Custom);
+            SceneEnv.FirstHealthBox.body = new GameObject(ref healthBoxModel, new Vector3(1, 4, 1), BoundingBoxTypes.Custom);
             SceneEnv.FirstHealthBox.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.FirstHealthBox.body.Scale = new Vector3(3.0f);
             // XNA multiplies row vectors left to right. The model is therefore rotated about X,
@@ -58,10 +58,10 @@ namespace BrineLin
             
             #region platform
 
-            Model objModel3 = Engine.Content.Load<Model>("Content/Models/GroundNew/aa_ground");            
+            Model groundModel = Engine.Content.Load<Model>("Content/Models/GroundNew/aa_ground");            
             SceneEnv.platform = new SunburnObject();
             // The ground sits one unit below the origin.
-            SceneEnv.platform.body = new GameObject(ref objModel3, new Vector3(0, -1, 0), BoundingBoxTypes.Custom);
+            SceneEnv.platform.body = new GameObject(ref groundModel, new Vector3(0, -1, 0), BoundingBoxTypes.Custom);
             SceneEnv.platform.body.SetBoundaryPoints(minPos, maxPos);
             // Never marked disposable, so the ground outlives any pass that removes disposable
             // objects.
@@ -92,7 +92,7 @@ namespace BrineLin
 
             // One skinned model and one fireball model are shared by all twenty aliens. Each alien
             // gets its own animation object and fireball body around the shared model.
-            SkinnedModel animatedModel3 = Engine.Content.Load<SkinnedModel>("Content/Models/Alien2/Zombie_animations_v001");
+            SkinnedModel alienModel = Engine.Content.Load<SkinnedModel>("Content/Models/Alien2/Zombie_animations_v001");
             Model FireBallModel = Engine.Content.Load<Model>("Content/Models/Alien/Bullet/aa_powerball_3");
             // The alien pool is fixed at twenty. This method adds no more, so that is the largest
             // number that can be in play.
@@ -100,7 +100,7 @@ namespace BrineLin
             {
                 Alien objalien = new Alien();
                 objalien.player = player;
-                objalien.body = new AnimationGO(animatedModel3);
+                objalien.body = new AnimationGO(alienModel);
                 objalien.body.scale = new Vector3(1.0f);
                 objalien.FireBall = new SunburnObject();
                 objalien.FireBall.body = new GameObject(ref FireBallModel, new Vector3(0, 0, 0), BoundingBoxTypes.Custom);
@@ -375,11 +375,9 @@ namespace BrineLin
             grenade.currentGunTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/fireball");
             grenade.ammunoTex = Engine.Content.Load<Texture2D>("Content/NewSScreens/fireball");
 
-            // The next line makes this variable point to player.pistol. Every shop field set below
-            // goes onto the player's own pistol, not a separate copy.
-            Gun pistol = new Gun();
-            // From here on, pistol and player.pistol are the same object.
-            pistol = player.pistol;
+            // This variable points to player.pistol. Every shop field set below goes onto the
+            // player's own pistol, not a separate copy.
+            Gun pistol = player.pistol;
             pistol.texture = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/pistol_640");
             pistol.IsBought = true;
             pistol.isSelected = false;
@@ -396,10 +394,9 @@ namespace BrineLin
             pistol.currentGunTex = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/pistol");
             pistol.ammunoTex = Engine.Content.Load<Texture2D>("Content/shoping screen/pistol_magazine");
 
-            Gun machineGun = new Gun();
             // Same object as player.machineGun, so its price, textures and index live on the gun
             // the player fires.
-            machineGun = player.machineGun;
+            Gun machineGun = player.machineGun;
             machineGun.texture = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/machine_gun_640");
             machineGun.IsBought = false;
             machineGun.isSelected = false;
@@ -416,10 +413,9 @@ namespace BrineLin
             machineGun.currentGunTex = Engine.Content.Load<Texture2D>("Content/Models/WeaponShop/machine_gun");
             machineGun.ammunoTex =  Engine.Content.Load<Texture2D>("Content/shoping screen/machine_gun_magazine");
 
-            Gun rocketLancher = new Gun();
             // Same object as player.missileLauncher, presented in the shop under the street light
             // name and textures.
-            rocketLancher = player.missileLauncher;
+            Gun rocketLancher = player.missileLauncher;
             rocketLancher.texture = Engine.Content.Load<Texture2D>("Content/NewSScreens/street_light_640");
             rocketLancher.IsBought  = false;
             rocketLancher.isSelected  = false;
@@ -770,7 +766,7 @@ namespace BrineLin
 
             SceneEnv.Man1 = new ManWoman();
             // Uses the first model loaded at the top of the method.
-            SceneEnv.Man1.body = new GameObject(ref objModel1, new Vector3(1, 4, 1), BoundingBoxTypes.Custom);
+            SceneEnv.Man1.body = new GameObject(ref manModel, new Vector3(1, 4, 1), BoundingBoxTypes.Custom);
             SceneEnv.Man1.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.Man1.body.Scale = new Vector3(1.2f);
             SceneEnv.Man1.World = Matrix.CreateRotationX(SceneEnv.Man1.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.Man1.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.Man1.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.Man1.body.Scale) * Matrix.CreateTranslation(SceneEnv.Man1.body.Position);
@@ -786,7 +782,7 @@ namespace BrineLin
 
             SceneEnv.Woman1 = new ManWoman();
             // Uses the second model loaded at the top of the method.
-            SceneEnv.Woman1.body = new GameObject(ref objModel2, new Vector3(1, 4, 1), BoundingBoxTypes.Custom);
+            SceneEnv.Woman1.body = new GameObject(ref womanModel, new Vector3(1, 4, 1), BoundingBoxTypes.Custom);
             SceneEnv.Woman1.body.SetBoundaryPoints(minPos, maxPos);
             SceneEnv.Woman1.body.Scale = new Vector3(1.0f);
             SceneEnv.Woman1.World = Matrix.CreateRotationX(SceneEnv.Woman1.body.EulerRotation.X) * Matrix.CreateRotationY(SceneEnv.Woman1.body.EulerRotation.Y) * Matrix.CreateRotationZ(SceneEnv.Woman1.body.EulerRotation.Z) * Matrix.CreateScale(SceneEnv.Woman1.body.Scale) * Matrix.CreateTranslation(SceneEnv.Woman1.body.Position);

@@ -110,20 +110,20 @@ namespace BrineLin {
             // moved and switched on.
             for (int i = 0; i < 25; i++)
             {
-                // examSpotLight is reused on every pass. After the loop it refers only to the last
+                // streetLight is reused on every pass. After the loop it refers only to the last
                 // light created.
-                examSpotLight = new SpotLight();
-                examSpotLight.Position = GameTemplateUpdated.SceneEnv.spotLight1Position;
-                examSpotLight.Direction = GameTemplateUpdated.SceneEnv.spotLight1Direction;
-                examSpotLight.DiffuseColor = Color.WhiteSmoke.ToVector3();
-                examSpotLight.Intensity = 0.0f;
-                examSpotLight.Angle = 142;
-                examSpotLight.Radius = 200;
-                examSpotLight.Name = "StreetLight" + i; // Set Name
-                sceneInterface.LightManager.Submit(examSpotLight);
+                streetLight = new SpotLight();
+                streetLight.Position = GameTemplateUpdated.SceneEnv.spotLight1Position;
+                streetLight.Direction = GameTemplateUpdated.SceneEnv.spotLight1Direction;
+                streetLight.DiffuseColor = Color.WhiteSmoke.ToVector3();
+                streetLight.Intensity = 0.0f;
+                streetLight.Angle = 142;
+                streetLight.Radius = 200;
+                streetLight.Name = "StreetLight" + i; // Set Name
+                sceneInterface.LightManager.Submit(streetLight);
                 // The list is the only reference kept to each street light. Its order matches
                 // creation order, from index 0 to 24.
-                GameTemplateUpdated.SceneEnv.lstStreetLights.Add(examSpotLight);
+                GameTemplateUpdated.SceneEnv.lstStreetLights.Add(streetLight);
             }  //End of For Loop
 
         }//End of LoadSpotLights... .

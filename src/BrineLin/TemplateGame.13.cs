@@ -138,31 +138,31 @@ namespace BrineLin
         /// <summary>
         /// Builds one lamp post from the shared model at Pos, at half size, with a complex-hull
         /// bound. That bound is limited by the minPos and maxPos fields, which must already hold
-        /// the wanted limits. The new post is also left in the lampPosts field, which each call
+        /// the wanted limits. The new post is also left in the lampPost field, which each call
         /// overwrites, so callers must keep the returned reference.
         /// </summary>
         public GameTemplateUpdated.LampPost CreateLampPost(Vector3 Pos)
         {
             Model m = Engine.Content.Load<Model>("Content/Models/Lamppost/3d_lamp_post_model1");
-            lampPosts = new GameTemplateUpdated.LampPost();
-            lampPosts.body = new GameObject(ref m, Pos, BoundingBoxTypes.ComplexHull);
-            lampPosts.body.SetBoundaryPoints(minPos, maxPos);
-            lampPosts.body.IsDisposable = false;
-            lampPosts.body.Scale = new Vector3(0.5f);
+            lampPost = new GameTemplateUpdated.LampPost();
+            lampPost.body = new GameObject(ref m, Pos, BoundingBoxTypes.ComplexHull);
+            lampPost.body.SetBoundaryPoints(minPos, maxPos);
+            lampPost.body.IsDisposable = false;
+            lampPost.body.Scale = new Vector3(0.5f);
             // XNA multiplies row vectors, so the post is rotated about Y, then X, then Z, then
             // scaled, and moved to its position last. With scale 0.5, no rotation and position
             // (10, 0, 5), a model vertex at (2, 4, 0) lands at (11, 2, 5).
-            lampPosts.World = Matrix.CreateRotationY(lampPosts.body.EulerRotation.Y) *
-                    Matrix.CreateRotationX(lampPosts.body.EulerRotation.X) *
-                     Matrix.CreateRotationZ(lampPosts.body.EulerRotation.Z) *
-                    Matrix.CreateScale(lampPosts.body.Scale) *
-                    Matrix.CreateTranslation(lampPosts.body.Position);
+            lampPost.World = Matrix.CreateRotationY(lampPost.body.EulerRotation.Y) *
+                    Matrix.CreateRotationX(lampPost.body.EulerRotation.X) *
+                     Matrix.CreateRotationZ(lampPost.body.EulerRotation.Z) *
+                    Matrix.CreateScale(lampPost.body.Scale) *
+                    Matrix.CreateTranslation(lampPost.body.Position);
             // LoadEffect fills sceneObject through the ref parameter. The next line reads it, so
             // it must be non-null afterwards.
-            LoadEffect(lampPosts.body.Model, ref lampPosts.World, ref lampPosts.sceneObject);
+            LoadEffect(lampPost.body.Model, ref lampPost.World, ref lampPost.sceneObject);
             // Posts start hidden, and nothing in this method makes them visible.
-            lampPosts.sceneObject.Visibility = ObjectVisibility.None;
-            return lampPosts;
+            lampPost.sceneObject.Visibility = ObjectVisibility.None;
+            return lampPost;
         }
 
         /// <summary>

@@ -322,7 +322,7 @@ namespace BrineLin
                     {
                         if ((keyboardDevice.IsKeyDown(Keys.X)) || (Engine.GamePadDevice.WasButtonPressed(Buttons.A)))
                         {
-                            bgLayerDepth = 0;
+                            fadeAlpha = 0;
                             isTransition = true;
                             highestReached = false;
                             gameState = GamePlayState.StartTransition;
@@ -382,10 +382,10 @@ namespace BrineLin
                     // next transition starts from a fade-in.
                     if (!highestReached)
                     {
-                        bgLayerDepth += 0.05f;
-                        bgcolor = new Color(new Vector4(1, 1, 1, bgLayerDepth));
+                        fadeAlpha += 0.05f;
+                        bgcolor = new Color(new Vector4(1, 1, 1, fadeAlpha));
 
-                        if (bgLayerDepth >= 1)
+                        if (fadeAlpha >= 1)
                         {
                             highestReached = true;
                             isTransition = false;
@@ -393,12 +393,12 @@ namespace BrineLin
                     }
                     else
                     {
-                        bgLayerDepth -= 0.05f;
-                        bgcolor = new Color(new Vector4(1, 1, 1, bgLayerDepth));
+                        fadeAlpha -= 0.05f;
+                        bgcolor = new Color(new Vector4(1, 1, 1, fadeAlpha));
 
-                        if (bgLayerDepth <= 0)
+                        if (fadeAlpha <= 0)
                         {
-                            bgLayerDepth = 0;
+                            fadeAlpha = 0;
                             highestReached = false;
                             Engine.GamePadDevice.leftMotor = 0;
                             Engine.GamePadDevice.rightMotor = 0;
@@ -493,10 +493,10 @@ namespace BrineLin
                     isDrawTrasitionTexture = true;
                     if (!highestReached)
                     {
-                        bgLayerDepth += 0.05f;
-                        bgcolor = new Color(new Vector4(1, 1, 1, bgLayerDepth));
+                        fadeAlpha += 0.05f;
+                        bgcolor = new Color(new Vector4(1, 1, 1, fadeAlpha));
 
-                        if (bgLayerDepth >= 1)
+                        if (fadeAlpha >= 1)
                         {
                             highestReached = true;
                             isTransition = false;
@@ -504,15 +504,15 @@ namespace BrineLin
                     }
                     else
                     {
-                        bgLayerDepth -= 0.05f;
-                        bgcolor = new Color(new Vector4(1, 1, 1, bgLayerDepth));
+                        fadeAlpha -= 0.05f;
+                        bgcolor = new Color(new Vector4(1, 1, 1, fadeAlpha));
 
                         // Everything in this block runs only on the frame the fade-out hits 0. The
                         // base location and the pre-level reset must come before the asset
                         // loading.
-                        if (bgLayerDepth <= 0)
+                        if (fadeAlpha <= 0)
                         {
-                            bgLayerDepth = 0;
+                            fadeAlpha = 0;
                             highestReached = false;
 
                             SceneEnv.avatarProp.sceneObject.Visibility = ObjectVisibility.RenderedAndCastShadows;
@@ -706,10 +706,10 @@ namespace BrineLin
                         // The level-end fade moves by 0.2 per frame, so it reaches full in 5
                         // frames and clears in 5 more. The other transitions use 0.05, which takes
                         // 20 frames each way.
-                        bgLayerDepth += 0.2f;
-                        bgcolor = new Color(new Vector4(1, 1, 1, bgLayerDepth));
+                        fadeAlpha += 0.2f;
+                        bgcolor = new Color(new Vector4(1, 1, 1, fadeAlpha));
 
-                        if (bgLayerDepth >= 1)
+                        if (fadeAlpha >= 1)
                         {
                             highestReached = true;
                             isTransition = false;
@@ -717,15 +717,15 @@ namespace BrineLin
                     }
                     else
                     {
-                        bgLayerDepth -= 0.2f;
-                        bgcolor = new Color(new Vector4(1, 1, 1, bgLayerDepth));
+                        fadeAlpha -= 0.2f;
+                        bgcolor = new Color(new Vector4(1, 1, 1, fadeAlpha));
 
-                        if (bgLayerDepth <= 0)
+                        if (fadeAlpha <= 0)
                         {
-                            bgLayerDepth = 0;
+                            fadeAlpha = 0;
                             highestReached = false;
                             gameState = GamePlayState.LevelEndScreen;
-                            bgLayerDepth = 0;
+                            fadeAlpha = 0;
 
                             Engine.GamePadDevice.leftMotor = 0;
                             Engine.GamePadDevice.rightMotor = 0;
@@ -908,14 +908,14 @@ namespace BrineLin
                         {
                             if (SceneEnv.LevelScriptSceneDone == true)
                             {
-                                bgLayerDepth = 0;
+                                fadeAlpha = 0;
                                 isTransition = true;
                                 highestReached = false;
                                 gameState = GamePlayState.StartTransition;
                             }
                             else
                             {
-                                bgLayerDepth = 0;
+                                fadeAlpha = 0;
                                 isTransition = true;
                                 highestReached = false;
                                 gameState = GamePlayState.ScriptSceneTransition;
@@ -973,14 +973,14 @@ namespace BrineLin
                         {
                             if (SceneEnv.LevelScriptSceneDone == true)
                             {
-                                bgLayerDepth = 0;
+                                fadeAlpha = 0;
                                 isTransition = true;
                                 highestReached = false;
                                 gameState = GamePlayState.StartTransition;
                             }
                             else
                             {
-                                bgLayerDepth = 0;
+                                fadeAlpha = 0;
                                 isTransition = true;
                                 highestReached = false;
                                 gameState = GamePlayState.ScriptSceneTransition;

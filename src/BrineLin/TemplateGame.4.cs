@@ -675,7 +675,7 @@ namespace BrineLin
                 // every frame while the stick rests.
                 if (SceneEnv.currentType == AnimationType.GunWalk)
                 {
-                    PlayRandomIdle();
+                    PlayIdle();
                 }
             }
 
@@ -717,11 +717,11 @@ namespace BrineLin
             if (!loopAnimation)
             {
                 // A clip that does not loop only counts as finished when its position equals its
-                // length exactly. When that holds, a random idle takes over, so one-shot
+                // length exactly. When that holds, the gun idle takes over, so one-shot
                 // animations hand back to idle by themselves.
                 if (SceneEnv.animations[(int)SceneEnv.currentType].CurrentPosition == SceneEnv.animations[(int)SceneEnv.currentType].Length)
                 {
-                    PlayRandomIdle();
+                    PlayIdle();
                 }
             }
 

@@ -589,7 +589,7 @@ namespace BrineLin
         {
             // EndShowMessageBox must be called to finish the asynchronous call. It returns null if
             // the box was dismissed without a choice, and the result is not used.
-            int? returnValue = Microsoft.Xna.Framework.GamerServices.Guide.EndShowMessageBox(result);
+            Microsoft.Xna.Framework.GamerServices.Guide.EndShowMessageBox(result);
             
             // The level manager is reset first. The level is then flagged as past its threshold
             // and the play state is cleared before the final menu reset runs.

@@ -137,7 +137,7 @@ namespace BrineLin
         bool isDrawTrasitionTexture;
         bool highestReached;
         bool isTransition;
-        float bgLayerDepth;
+        float fadeAlpha;
         Color bgcolor;
         Texture2D transitionTexture;
         Texture2D Objscreen;
@@ -247,9 +247,9 @@ namespace BrineLin
 
         GameTemplateUpdated.BloodPlane bloodP;
         GameTemplateUpdated.ZombieHeap zombieB;
-        SpotLight examSpotLight;
+        SpotLight streetLight;
         GameTemplateUpdated.BloodPatch bPatch;
-        GameTemplateUpdated.LampPost lampPosts;
+        GameTemplateUpdated.LampPost lampPost;
 
         // check time components
         GameTemplateUpdated.CheckTime checkLevelEndedTime = new GameTemplateUpdated.CheckTime();
@@ -414,10 +414,9 @@ namespace BrineLin
            
         }
 
-        private void PlayRandomIdle()
+        private void PlayIdle()
         {
             
-            // This always plays GunIdle; no random choice is made.
             PlayAnimation(AnimationType.GunIdle);
         }
 
@@ -626,7 +625,7 @@ namespace BrineLin
                 GameTemplateUpdated.SceneEnv.bonesWorldSpace.Add(Matrix.Identity);
 
             // This must run after the array is filled, because it indexes into it.
-            PlayRandomIdle();
+            PlayIdle();
 
             world = Matrix.Identity;
 

@@ -279,7 +279,7 @@ namespace BrineLin
 
                 // The scene's resource manager takes ownership of the avatar renderer, so it is
                 // disposed together with the scene's other resources.
-                sceneInterface.ResourceManager.AssignOwnership((IDisposable)Engine.avatarRenderer);
+                sceneInterface.ResourceManager.AssignOwnership(Engine.avatarRenderer);
                 sceneInterface.AvatarManager.Submit(SceneEnv.avatarObject);
             }
             #endregion Avatar Character Initializing
