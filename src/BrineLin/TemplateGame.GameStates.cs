@@ -197,7 +197,7 @@ namespace BrineLin
                             for (int j = 0; j < SceneEnv.lstAliens.Count; j++)
                             {
                                 SceneEnv.lstAliens[j].state = AlienState.None;
-                                SceneEnv.lstAliens[j].createRandomPoint = false;
+                                SceneEnv.lstAliens[j].hasWaypoint = false;
                                 SceneEnv.lstAliens[j].body.AnimationSceneObject.Visibility = ObjectVisibility.None;
                             }
 
@@ -229,7 +229,7 @@ namespace BrineLin
                             for (int j = 0; j < SceneEnv.lstAliens.Count; j++)
                             {
                                 SceneEnv.lstAliens[j].state = AlienState.None;
-                                SceneEnv.lstAliens[j].createRandomPoint = false;
+                                SceneEnv.lstAliens[j].hasWaypoint = false;
                                 SceneEnv.lstAliens[j].body.AnimationSceneObject.Visibility = ObjectVisibility.None;
                             }
 

@@ -378,7 +378,7 @@ namespace BrineLin
                 for (int i = 0; i < SceneEnv.lstAliens.Count; i++)
                 {
                     SceneEnv.lstAliens[i].state = AlienState.None;
-                    SceneEnv.lstAliens[i].createRandomPoint = false;
+                    SceneEnv.lstAliens[i].hasWaypoint = false;
                     SceneEnv.lstAliens[i].body.AnimationSceneObject.Visibility = ObjectVisibility.None;
                 }
                 #endregion

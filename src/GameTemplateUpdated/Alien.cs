@@ -37,7 +37,7 @@ namespace GameTemplateUpdated
         public AnimationGO body;
         public float speed=0.4f;
 
-        public Vector3 nextPos;
+        public Vector3 walkStep;
         public Vector3 targetPosition;
 
         public static int randAlienSound;
@@ -84,7 +84,7 @@ namespace GameTemplateUpdated
         public bool specialSpeedDecision = false;
         public bool IsCloseToHero = false;
         public float distanceBetweenHero=0;
-        public bool createRandomPoint=false;
+        public bool hasWaypoint=false;
 
         private Vector3 curPos;
         private Vector3 waypoint;
@@ -428,10 +428,10 @@ namespace GameTemplateUpdated
                                     if (distanceBetweenHero >= 20)
                                     {
                                         specialSpeedDecision = false;
-                                        if (createRandomPoint == false)
+                                        if (hasWaypoint == false)
                                         {
                                             waypoint = SceneEnv.GetPosInACircle(player.currentGun.body.Position, 10, 40, MathHelper.ToRadians(RandomVarClass.GetRandomInt(0, 359)));
-                                            createRandomPoint = true;
+                                            hasWaypoint = true;
                                         }
                                         
                                     }
@@ -448,21 +448,21 @@ namespace GameTemplateUpdated
                                     // alien never normalises a near-zero vector.
                                     if (Vector3.Distance(waypoint, body.position) <= 1)
                                     {
-                                        createRandomPoint = false;
+                                        hasWaypoint = false;
                                     }
                                     else
                                     {
                                         if (specialSpeedDecision == true)
                                         {
                                            
-                                            nextPos = Vector3.Normalize(waypoint - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
+                                            walkStep = Vector3.Normalize(waypoint - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
                                         }
                                         else
                                         {
-                                            nextPos = Vector3.Normalize(waypoint - curPos) * speed;
+                                            walkStep = Vector3.Normalize(waypoint - curPos) * speed;
                                         }
 
-                                        body.position += nextPos;
+                                        body.position += walkStep;
                                         // The alien only turns about Y; pitch and roll are left at
                                         // zero so it stays upright on the ground.
                                         body.Rotation = new Vector3(0, Util.AngleTo(waypoint, curPos).Y, 0);
@@ -512,7 +512,7 @@ namespace GameTemplateUpdated
                                     if (body.animationController.AnimationClip.Name != "Walk")
                                         body.PlayAnimation("Walk", new TimeSpan(0));
                                     //check if not colliding clear the create random point dirvec3 - setup exit condition
-                                    if (createRandomPoint == false)
+                                    if (hasWaypoint == false)
                                     {
                                         // Waypoints are redrawn for as long as they land inside
                                         // bb. Within 100 units of the target, a positive draw from
@@ -548,13 +548,13 @@ namespace GameTemplateUpdated
                                         // Waypoints are flattened to ground height because
                                         // GetPosInACircle returns Y = 1.
                                         waypoint.Y = 0;
-                                        createRandomPoint = true;
+                                        hasWaypoint = true;
                                     }
 
                                     distance = Vector3.Distance(waypoint, body.position);
                                     if (Vector3.Distance(waypoint, body.position) <= 1)
                                     {
-                                        createRandomPoint = false;
+                                        hasWaypoint = false;
                                     }
                                     else
                                     {
@@ -568,14 +568,14 @@ namespace GameTemplateUpdated
                                         waypoint = targetPosition;
                                         if (specialSpeedDecision == true)
                                         {
-                                            nextPos = Vector3.Normalize(waypoint - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
+                                            walkStep = Vector3.Normalize(waypoint - curPos) * (0.5f + (SceneEnv.currentLevel * 0.01f));
                                         }
                                         else
                                         {
-                                            nextPos = Vector3.Normalize(waypoint - curPos) * speed;
+                                            walkStep = Vector3.Normalize(waypoint - curPos) * speed;
                                         }
 
-                                        body.position += nextPos;
+                                        body.position += walkStep;
                                         body.Rotation = new Vector3(0, Util.AngleTo(waypoint, curPos).Y, 0);
 
                                     }
@@ -879,7 +879,7 @@ namespace GameTemplateUpdated
                     if (Chktime.CheckTimeCounter(0.5f))
                     {
                         state = AlienState.None;
-                        createRandomPoint = false;
+                        hasWaypoint = false;
                         bloodPlaneNumber = SceneEnv.GiveABloodPlaneNumber();
 
                         // A negative number means the blood plane pool has no free plane, and the
@@ -898,7 +898,7 @@ namespace GameTemplateUpdated
 
                         }
 
-                        createRandomPoint = false;
+                        hasWaypoint = false;
                     }
 
                     break;
