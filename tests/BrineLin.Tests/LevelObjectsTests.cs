@@ -107,7 +107,8 @@ namespace BrineLin.Tests
                 using (GameDriver driver = new GameDriver())
                 {
                     driver.PlayLevel();
-                    GoOnTo(driver, 11);
+                    // With the level's snowman gone, a zombie that hides takes the house.
+                    GoOnTo(driver, 11, () => SceneEnv.lstSnowMans.ForEach(m => m.sceneObject.Visibility = ObjectVisibility.None));
                     driver.StepUntil(() => SceneEnv.lstAliens.Exists(a => a.IsHidingInsideTheHouse && a.HousePositionNumber == 16));
                     driver.Step(100);
                     Assert.True(SceneEnv.lstBuildingHealths[16] < 100);
