@@ -534,7 +534,6 @@ namespace BrineLin
             }
 
             // A second set of ten globes from the same asset, kept in the grenade blast list.
-            Model snowBlass2 = Engine.Content.Load<Model>("Content/Models/SnowBlastModel/globe_model");
             for (int index = 0; index < 10; index++)
             {
                 SnowBlastModel blastmodel = new SnowBlastModel();
